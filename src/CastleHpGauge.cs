@@ -1,0 +1,23 @@
+using UnityEngine;
+using Generic.Events;
+
+
+/// <summary>
+/// Bar follows the castle's HP each time the update event fires.
+/// </summary>
+public class CastleHpGauge : GaugeBase {
+	
+	EnergyBar energyBar;
+	
+	protected override void OnAwake(){
+		base.OnAwake();
+		energyBar = base.GetComponent<EnergyBar>();
+		Battle.Instance.AddListener("update_castle_hp" , OnUpdateCastleHp );
+	}
+	
+	void OnUpdateCastleHp( IEvent e ){
+		Castle castle = BattleObjectManager.Instance.castle;
+		float t = castle.GetHpValue();
+		energyBar.SetValueF(t);
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using Generic.Events;
+using Generic.UI;
+
+public class CastleHpPercentage : BaseTextBehaviour {
+
+	void Start() {
+		Battle.Instance.AddListener("update_castle_hp" , OnUpdateCastleHp );
+	}
+
+	void OnUpdateCastleHp( IEvent e ){
+		Castle castle = BattleObjectManager.Instance.castle;
+		float t = castle.GetHpValue();
+		// Shows the raw HP value followed by a percent sign.
+		SetText( t.ToString() + "%");
+	}
+}

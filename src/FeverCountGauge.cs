@@ -1,0 +1,55 @@
+using Generic.Events;
+using Generic.UI;
+using UnityEngine;
+using EnergyBarToolkit;
+
+public class FeverCountGauge : BaseUIBehaviour
+{
+	private EnergyBar energyBar;
+	private EnergyBarFollowObject energyBarFollowObject;
+
+	protected override void OnAwake()
+	{
+		base.OnAwake();
+		
+		energyBar = GetComponent<EnergyBar>();
+		energyBarFollowObject = GetComponent<EnergyBarFollowObject>();
+
+		Battle.Instance.AddListener("start_fever_time", OnStartFeverTime);
+		Battle.Instance.AddListener("end_fever_time", OnEndFeverTime);
+	}
+	
+	private void OnEndFeverTime(IEvent e)
+	{
+	}
+	
+	private void OnStartFeverTime(IEvent e)
+	{
+		// The end handler does nothing, so the gauge stays off until Show is called.
+		gameObject.SetActive(false);
+	}
+	
+	public void SetFollowObject(GameObject value)
+	{
+		// Same scaling as the enemy gauge: 100 pixels at 960 screen height.
+		float offsetHeight = 100 * (Screen.height / 960f);
+		
+		energyBarFollowObject.followObject = value;
+		energyBarFollowObject.offset = new Vector3(0, offsetHeight, 0);
+	}
+	
+	public void SetValue(float value)
+	{
+		energyBar.SetValueF(value);
+	}
+
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+	
+	public void Hide()
+	{
+		gameObject.SetActive(false);
+	}
+}

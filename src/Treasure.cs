@@ -1,0 +1,69 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// 宝
+/// </summary>
+public class Treasure {
+
+	private Dictionary<int,int> dropCounts;
+
+	/// <summary>
+	/// All five types start at 0, so Drop can increment any drawn type without a missing key.
+	/// </summary>
+	public	Treasure ()
+	{
+		dropCounts = new Dictionary<int, int> ();
+		dropCounts [1] = 0;
+		dropCounts [2] = 0;
+		dropCounts [3] = 0;
+		dropCounts [4] = 0;
+		dropCounts [5] = 0;
+	}
+
+	/// <summary>
+	/// 宝の数 -> 宝の種類, 第1引数=宝の種類、第2引数=宝の数
+	/// </summary>
+	public	Dictionary<int,int> DropCounts
+	{
+		get { return dropCounts; }
+	}
+
+	/// <summary>
+	/// 飛び散る宝を取得
+	/// </summary>
+	/// <returns>The drop.</returns>
+	public	List<int>	Drop ()
+	{
+		List<int> treasures = new List<int> ();
+
+		//宝のなる数
+		var nums = new Lottery ();
+		// Weights are 40:30:20:10 for 2, 3, 4 or 5 pieces, so at least two pieces always drop.
+		nums.AddRatio (40, 2);
+		nums.AddRatio (30, 3);
+		nums.AddRatio (20, 4);
+		nums.AddRatio (10, 5);
+
+		//宝の数
+		int num = nums.Execute ();
+		// The lottery is cleared so the type weights don't mix with the count weights.
+		nums.Clear ();
+
+		//宝の種類
+		nums.AddRatio (30, 1);
+		nums.AddRatio (30, 2);
+		nums.AddRatio (20, 3);
+		nums.AddRatio (10, 4);
+		nums.AddRatio (10, 5);
+
+		for (int i = 0; i < num; i++) {
+			int type = nums.Execute ();
+			treasures.Add(type);
+			// Counts add up across every Drop call on this instance.
+			dropCounts [type]++;
+		}
+
+		return treasures;
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class UnitFactory {
+	/// <summary>
+	/// Builds an ally from master data: type 1 loads the short-range prefab, type 2 middle-range,
+	/// and any other value long-range.
+	/// </summary>
+	public AllyUnit Create(int unitId) {
+		UnitDao dao = new UnitDao();
+		MasterUnitDto unit = dao.Get(unitId);
+
+		//近接戦闘か、遠距離戦闘かなどでプレハブ名が変わる
+		string path = "Prefabs/Unit/";
+		if (unit.type == 1) {
+			path += "ShortRangeUnit";
+		} else if (unit.type ==2){
+			path += "MiddleRangeUnit";
+		} else {
+			path += "LongRangeUnit";
+		}
+
+		GameObject prefab = Resources.Load(path) as GameObject;
+		GameObject gameObject = Object.Instantiate(prefab) as GameObject;
+		gameObject.name = prefab.name;
+		AllyUnit meleeUnit = gameObject.GetComponent<AllyUnit>();
+		
+		//ヒットポイントのセット
+		meleeUnit.SetParameter(unit);
+		// Turned 180° to face the other side.
+		meleeUnit.transform.Rotate(Vector3.up, 180f);
+		meleeUnit.Load();
+
+		// HP changes are shown on the matching unit icon, so an icon for unit.id has to exist.
+		BattleUnitIcon icon = BattleUIManager.Instance.unitIconList.GetIcon(unit.id);
+
+		meleeUnit.SetHitPointGauge(icon.AllyHitPointGauge);
+
+		return meleeUnit;
+	}
+}
