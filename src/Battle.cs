@@ -10,6 +10,18 @@ using UnityEngine;
 
 public class Battle : EventDispatcher, IInitialize
 {
+    // Battleが発行するイベント名(BattleEventと同じ文字列)
+    public const string EVENT_NAME_MOVE_LEFT = BattleEvent.MOVE_LEFT;
+    public const string EVENT_NAME_MOVE_RIGHT = BattleEvent.MOVE_RIGHT;
+    public const string EVENT_NAME_DAMAGE_PLAYER = BattleEvent.DAMAGE_PLAYER;
+    public const string EVENT_NAME_DIE_PLAYER = BattleEvent.DIE_PLAYER;
+    public const string EVENT_NAME_CONTINUE = BattleEvent.CONTINUE;
+    public const string EVENT_NAME_START_GAME_CLEAR_EFFECT = BattleEvent.START_GAME_CLEAR_EFFECT;
+    public const string EVENT_NAME_FIRE_FINISHER = BattleEvent.FIRE_FINISHER;
+    public const string EVENT_NAME_START_FEVER_TIME = BattleEvent.START_FEVER_TIME;
+    public const string EVENT_NAME_END_FEVER_TIME = BattleEvent.END_FEVER_TIME;
+    public const string EVENT_NAME_SHOW_NOTICE = BattleEvent.SHOW_NOTICE;
+
     /// <summary>
     /// Created lazily on first access; Release clears it so the next access builds a fresh Battle
     /// with every flag back at its default.

@@ -20,7 +20,7 @@ namespace PicaVoxel
 			{
 				this.Active = false;
 				this.Value = 128;
-				this.Color = Color.black;
+				this.Color = UnityEngine.Color.black;
 				return;
 			}
 			this.Active = bytes[0] == 1;

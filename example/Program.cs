@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+// The host: registers the scenes, loads the title and turns each line of standard input into input.
+public static class Program
+{
+    public static void Main()
+    {
+        Scenes.RegisterAll();
+        EngineHost.LoadScene("Title");
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            if (!Commands.Execute(line, Console.Out))
+            {
+                break;
+            }
+        }
+    }
+}

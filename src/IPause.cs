@@ -1,0 +1,8 @@
+/// <summary>
+/// 一時停止できるもの(Rootが子から集めて呼ぶ)
+/// </summary>
+public interface IPause
+{
+    void Suspend();
+    void Resume();
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// ジングル(短い曲。鳴らすとBGMは止まる)
+/// </summary>
+public static class Jingle
+{
+    const string CHANNEL = "Jingle";
+
+    /// <summary>
+    /// 鳴っているジングルのクリップ名。鳴っていなければnull
+    /// </summary>
+    public static string CurrentClipName
+    {
+        get
+        {
+            AudioSource source = SoundManager.Instance.FindSource(CHANNEL);
+            if (source == null || !source.isPlaying)
+            {
+                return null;
+            }
+            return source.clip.name;
+        }
+    }
+
+    public static void Play(string path)
+    {
+        // BGMは止める(呼び出し側が後でBGMを鳴らし直す)
+        BGM.StopCurrentBGM(false);
+        SoundChannel.PlayOnce(CHANNEL, path, false);
+    }
+
+    public static void Stop()
+    {
+        AudioSource source = SoundManager.Instance.FindSource(CHANNEL);
+        if (source != null)
+        {
+            source.Stop();
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Generic.Events;
+
+/// <summary>
+/// The member select: the unit icons, and the detail of a unit held down on.
+/// </summary>
+public class StageSelectMemberSelectUI : BaseStageSelectUI
+{
+    /// <summary>
+    /// ユニットアイコン一覧.
+    /// </summary>
+    public MemberSelectUnitIconList iconList;
+
+    /// <summary>
+    /// アイコンのユニット名. The icon of unit id i + 1 is at index i.
+    /// </summary>
+    public Text[] unitNames;
+
+    /// <summary>
+    /// メンバー選択部分 (icons and their return button).
+    /// </summary>
+    public GameObject memberSelect;
+
+    /// <summary>
+    /// ユニット詳細部分 (name, flavor text, text change and return buttons).
+    /// </summary>
+    public GameObject unitDetail;
+
+    /// <summary>
+    /// ユニット詳細のユニット名.
+    /// </summary>
+    public Text detailUnitName;
+
+    protected override void OnAwake()
+    {
+        base.OnAwake();
+
+        // UIを追加
+        StageSelectUIManager.Instance.AddUI(this);
+
+        StageSelect.Instance.AddListener(StageSelectEvent.SET_PARTY_MEMBER, OnSetPartyMember);
+        StageSelect.Instance.AddListener(StageSelectEvent.SHOW_DETAIL, OnShowDetail);
+    }
+
+    /// <summary>
+    /// アイコン一覧を表示する用意.
+    /// </summary>
+    public override void Prepare()
+    {
+        memberSelect.SetActive(true);
+        unitDetail.SetActive(false);
+
+        // Reloaded each time, so units got since the scene started can be picked.
+        iconList.Initialize();
+
+        UserData userData = SaveDataManager.Instance.Load<UserData>();
+        UnitDao dao = new UnitDao();
+        for (int i = 0; i < unitNames.Length; i++)
+        {
+            int unitId = i + 1;
+            string unitName = userData.GetUnitData(unitId) != null ? dao.Get(unitId).name : "？";
+            unitNames[i].text = unitId + ": " + unitName;
+        }
+    }
+
+    /// <summary>
+    /// 編成メンバーが変わった.
+    /// </summary>
+    /// <param name="e">イベント.</param>
+    void OnSetPartyMember(IEvent e)
+    {
+        iconList.UpdateIcon();
+    }
+
+    /// <summary>
+    /// ユニット詳細を表示.
+    /// </summary>
+    /// <param name="e">イベント.</param>
+    void OnShowDetail(IEvent e)
+    {
+        StageSelectEvent evt = e as StageSelectEvent;
+        MasterUnitDto unit = new UnitDao().Get(evt.UnitId);
+
+        memberSelect.SetActive(false);
+        unitDetail.SetActive(true);
+        detailUnitName.text = unit.name;
+
+        // SetData shows the flavor text, so the button goes back to that mode too.
+        StageSelectUIManager.Instance.flavorText.SetData(unit);
+        TextChangeButton button = StageSelectUIManager.Instance.textChangeButton;
+        if (button.Mode != 1)
+        {
+            button.Change();
+        }
+
+        // The detail was hidden when this screen faded in, so it fades in now.
+        foreach (Graphic graphic in unitDetail.GetComponentsInChildren<Graphic>())
+        {
+            TweenAlpha.Tween(graphic.gameObject, 0.3f, 0.0f, 1.0f,
+                             TweenMain.Style.Once, TweenMain.Method.EaseIn);
+        }
+    }
+}

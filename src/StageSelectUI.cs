@@ -1,0 +1,84 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections.Generic;
+
+/// <summary>
+/// The stage list and the party: the unlocked stages' buttons, the three party slots and the
+/// cannon status.
+/// </summary>
+public class StageSelectUI : BaseStageSelectUI
+{
+    /// <summary>
+    /// ステージボタン. The button of stage id i + 1 is at index i.
+    /// </summary>
+    public GameObject[] stageButtons;
+
+    /// <summary>
+    /// 編成スロットのテキスト. Slot number i + 1 is at index i.
+    /// </summary>
+    public Text[] partySlotTexts;
+
+    /// <summary>
+    /// 大砲のステータス.
+    /// </summary>
+    public CannonStatus cannonStatus;
+
+    protected override void OnAwake()
+    {
+        base.OnAwake();
+
+        // UIを追加
+        StageSelectUIManager.Instance.AddUI(this);
+    }
+
+    /// <summary>
+    /// 解放済みのステージと現在の編成を表示する.
+    /// </summary>
+    public override void Prepare()
+    {
+        foreach (GameObject button in stageButtons)
+        {
+            button.SetActive(false);
+        }
+        foreach (MasterStageDto stage in StageSelect.Instance.GetStageData())
+        {
+            stageButtons[stage.id - 1].SetActive(true);
+        }
+
+        Dictionary<int, MasterUnitDto> member = Party.Instance.Member;
+        for (int i = 0; i < partySlotTexts.Length; i++)
+        {
+            MasterUnitDto unit;
+            partySlotTexts[i].text = member.TryGetValue(i + 1, out unit) ? unit.name : "-";
+        }
+
+        cannonStatus.UpdateStatus();
+    }
+
+    /// <summary>
+    /// ステージ押下.
+    /// </summary>
+    /// <param name="stageId">ステージID</param>
+    public void OnClickStage(int stageId)
+    {
+        // Ignored during the fade-in and once the change to the battle has begun.
+        if (!ShowComplete || Scene.transitionEffect.Playing)
+        {
+            return;
+        }
+
+        SE.Play("Sound/SE/kjs_decision");
+
+        // バトル画面に遷移
+        Scene.Change("Battle", new BattleSceneParameter(stageId));
+    }
+
+    /// <summary>
+    /// 編成スロット押下. The same tap also calls the controller, which opens the member select.
+    /// </summary>
+    /// <param name="slot">スロット番号</param>
+    public void OnTapPartySlot(int slot)
+    {
+        StageSelect.Instance.SelectPartySlot(slot);
+    }
+}

@@ -1,0 +1,53 @@
+using UnityEngine.UI;
+
+/// <summary>
+/// Switches the unit detail between its flavor text (mode 1) and its finisher text (mode 2).
+/// </summary>
+public class TextChangeButton : Generic.UI.BaseUIBehaviour
+{
+    /// <summary>
+    /// ボタンのテキスト: which text a press shows next.
+    /// </summary>
+    public Text label;
+
+    /// <summary>
+    /// 表示中のテキスト. 1 is the flavor text, 2 the finisher text.
+    /// </summary>
+    int mode = 1;
+
+    /// <summary>
+    /// 表示中のテキストを返す.
+    /// </summary>
+    public int Mode
+    {
+        get
+        {
+            return mode;
+        }
+    }
+
+    protected override void OnAwake()
+    {
+        base.OnAwake();
+
+        StageSelectUIManager.Instance.textChangeButton = this;
+        UpdateLabel();
+    }
+
+    /// <summary>
+    /// 表示するテキストを切り替える.
+    /// </summary>
+    public void Change()
+    {
+        mode = mode == 1 ? 2 : 1;
+        UpdateLabel();
+    }
+
+    /// <summary>
+    /// ボタンのテキストを更新.
+    /// </summary>
+    void UpdateLabel()
+    {
+        label.text = mode == 1 ? "必殺技を見る" : "プロフィールを見る";
+    }
+}
