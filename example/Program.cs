@@ -8,6 +8,7 @@ public static class Program
     {
         Scenes.RegisterAll();
         EngineHost.LoadScene("Title");
+        EngineHost.Step();
         string line;
         while ((line = Console.ReadLine()) != null)
         {

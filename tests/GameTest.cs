@@ -31,6 +31,7 @@ public abstract class GameTest : IDisposable
     {
         Scene.Change(name, parameter);
         EngineHost.Step();
+        EngineHost.Step();
     }
 
     protected void Run(float seconds)
