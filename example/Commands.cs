@@ -134,7 +134,7 @@ public static class Commands
         IT_Gesture.RaiseDraggingEnd(new DragInfo(start + new Vector2(dx, 0f), Vector2.zero));
     }
 
-    // What a player would see: the scene, then every active text and button.
+    // What a player would see: the scene, then every active text and what can be tapped.
     public static void Show(TextWriter output)
     {
         output.WriteLine("[scene " + EngineHost.SceneName + "]");
@@ -149,8 +149,9 @@ public static class Commands
             {
                 output.WriteLine("  " + text.text.Replace("\n", " / "));
             }
+            // Buttons to click, and what takes a press (icons, the battle field), by name.
             Button button = go.GetComponent<Button>();
-            if (button != null && button.enabled && button.interactable)
+            if (button != null ? button.enabled && button.interactable : go.GetComponent<IPointerDownHandler>() != null)
             {
                 output.WriteLine("  [" + go.name + "]");
             }

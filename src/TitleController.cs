@@ -66,9 +66,6 @@ public class TitleController : BaseGameController
     /// </summary>
     public void OnClickStartButton()
     {
-        // Ignored while the transition plays, so a second tap does not start a second change.
-        if (Scene.transitionEffect.Playing) return;
-
         SE.Play(SoundPath.SE_TITLE_START);
 
         // ステージセレクト画面に遷移
