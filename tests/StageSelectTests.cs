@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -236,10 +237,19 @@ public class StageSelectTests : GameTest
     }
 
     [Fact]
-    public void TheSceneShowsTheBanner()
+    public void TheFirstBannerShowsItAndLaterOnesSetItsVisibility()
     {
+        typeof(BannerAdvertisement).GetField("viewId", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        IMobileSdkAdsUnityPlugin.Reset();
         Enter();
-        Assert.NotNull(UnityEngine.Object.FindObjectOfType<BannerAdvertisement>());
+        Assert.Equal(1, IMobileSdkAdsUnityPlugin.ShownCount);
         Assert.True(IMobileSdkAdsUnityPlugin.BannerVisible);
+
+        GameObject hidden = new GameObject("HiddenBanner");
+        hidden.SetActive(false);
+        hidden.AddComponent<BannerAdvertisement>().display = false;
+        hidden.SetActive(true);
+        Assert.Equal(1, IMobileSdkAdsUnityPlugin.ShownCount);
+        Assert.False(IMobileSdkAdsUnityPlugin.BannerVisible);
     }
 }
