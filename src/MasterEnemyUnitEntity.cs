@@ -1,21 +1,10 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// マスターデータ MasterEnemyUnit (Resources/Data/MasterEnemyUnit)
 /// </summary>
-public class MasterEnemyUnitEntity : ScriptableObject
+public class MasterEnemyUnitEntity : MasterEntity<MasterEnemyUnitEntity.Param>
 {
-    public List<Sheet> sheets = new List<Sheet>();
-
-    [Serializable]
-    public class Sheet
-    {
-        public string name;
-        public List<Param> list = new List<Param>();
-    }
-
     [Serializable]
     public class Param
     {

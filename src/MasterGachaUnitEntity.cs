@@ -1,21 +1,10 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// マスターデータ MasterGachaUnit (Resources/Data/MasterGachaUnit)
 /// </summary>
-public class MasterGachaUnitEntity : ScriptableObject
+public class MasterGachaUnitEntity : MasterEntity<MasterGachaUnitEntity.Param>
 {
-    public List<Sheet> sheets = new List<Sheet>();
-
-    [Serializable]
-    public class Sheet
-    {
-        public string name;
-        public List<Param> list = new List<Param>();
-    }
-
     [Serializable]
     public class Param
     {

@@ -1,21 +1,10 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// マスターデータ MasterLordUnit (Resources/Data/MasterLordUnit)
 /// </summary>
-public class MasterLordUnitEntity : ScriptableObject
+public class MasterLordUnitEntity : MasterEntity<MasterLordUnitEntity.Param>
 {
-    public List<Sheet> sheets = new List<Sheet>();
-
-    [Serializable]
-    public class Sheet
-    {
-        public string name;
-        public List<Param> list = new List<Param>();
-    }
-
     [Serializable]
     public class Param
     {

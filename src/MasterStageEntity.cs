@@ -1,21 +1,10 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// マスターデータ MasterStage (Resources/Data/MasterStage)
 /// </summary>
-public class MasterStageEntity : ScriptableObject
+public class MasterStageEntity : MasterEntity<MasterStageEntity.Param>
 {
-    public List<Sheet> sheets = new List<Sheet>();
-
-    [Serializable]
-    public class Sheet
-    {
-        public string name;
-        public List<Param> list = new List<Param>();
-    }
-
     [Serializable]
     public class Param
     {

@@ -1,21 +1,10 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// マスターデータ MasterStageLayout (Resources/Data/MasterStageLayout)
 /// </summary>
-public class MasterStageLayoutEntity : ScriptableObject
+public class MasterStageLayoutEntity : MasterEntity<MasterStageLayoutEntity.Param>
 {
-    public List<Sheet> sheets = new List<Sheet>();
-
-    [Serializable]
-    public class Sheet
-    {
-        public string name;
-        public List<Param> list = new List<Param>();
-    }
-
     [Serializable]
     public class Param
     {

@@ -139,11 +139,6 @@ namespace Generic.Events
             listeners.Remove(type, listener);
         }
 
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
-        }
-
         public void DispatchEvent(IEvent e)
         {
             listeners.Dispatch(e);
