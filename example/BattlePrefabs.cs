@@ -54,7 +54,7 @@ public static partial class BattleScene
         using (EngineHost.BuildingAssets())
         {
             BattleObjectManager.Prefab prefabs = new BattleObjectManager.Prefab();
-            prefabs.playerBullet = Bullet("PlayerBullet", 1.5f);
+            prefabs.playerBullet = Bullet("PlayerBullet", 2f);
             Kit.Add<PlayerBullet>(prefabs.playerBullet);
             prefabs.bullet = Bullet("Bullet", 1f);
             Kit.Add<Bullet>(prefabs.bullet);

@@ -9,10 +9,10 @@ using UnityEngine.UI;
 // the controller is made last, as its Awake starts the initialize cue that needs the rest awake.
 public static partial class BattleScene
 {
-    public static readonly Vector3 PlayerUnitPosition = new Vector3(0f, 0f, -20f);
-    public static readonly Vector3 MainCameraPosition = new Vector3(0f, 5f, -26f);
-    public static readonly Vector3 FeverCameraPosition = new Vector3(0f, 3f, -10f);
-    public static readonly Vector3 CameraTarget = new Vector3(0f, 2f, 0f);
+    static readonly Vector3 PlayerUnitPosition = new Vector3(0f, 0f, -20f);
+    static readonly Vector3 MainCameraPosition = new Vector3(0f, 5f, -26f);
+    static readonly Vector3 FeverCameraPosition = new Vector3(0f, 3f, -10f);
+    static readonly Vector3 CameraTarget = new Vector3(0f, 2f, 0f);
 
     public static void Build()
     {
@@ -180,10 +180,11 @@ public static partial class BattleScene
 
         GameObject ask = Kit.MakeUI("ContinuePanel", go);
         Kit.MakeText("ContinueText", ask, "Continue? Watch a movie to revive");
-        Kit.MakeButton("ContinueYesButton", ask, () => controller().OnClickGameOverYesButton(), "Yes");
-        Kit.MakeButton("ContinueNoButton", ask, () => controller().OnClickGameOverNoButton(), "No");
         gameOver.continueGauge = Kit.MakeImage("ContinueGauge", ask).gameObject;
         gameOver.continueGauge.SetActive(false);
+        GameObject answers = Kit.MakeUI("ContinueAnswers", ask);
+        Kit.MakeButton("ContinueYesButton", answers, () => controller().OnClickGameOverYesButton(), "Yes");
+        Kit.MakeButton("ContinueNoButton", answers, () => controller().OnClickGameOverNoButton(), "No");
 
         GameObject end = Kit.MakeUI("GameOverPanel", go);
         Kit.MakeText("GameOverCoinLabel", end, "Coins");
@@ -196,6 +197,8 @@ public static partial class BattleScene
         clips.animator = animator;
         clips.common = new[] { gameOver.background, gameOver.gameOver };
         clips.ask = new[] { ask };
+        clips.answers = answers;
+        clips.gauge = gameOver.continueGauge;
         clips.end = new[] { end };
     }
 
@@ -350,14 +353,17 @@ public class SecondClip : MonoBehaviour
     }
 }
 
-// Stands in for what the game over clips show and hide: the continue question while "ContinuationGameOver" plays,
-// the coins and the way out in the game over states, nothing before or after a continue ("First").
+// Stands in for what the game over clips show and hide: the continue question in "ContinuationGameOver", its answers
+// once the clip has ended and the continue gauge runs, the coins and the way out in the game over states, nothing
+// before or after a continue ("First").
 public class GameOverClips : MonoBehaviour
 {
     public Animator animator;
     public GameObject[] common;
     public GameObject[] ask;
     public GameObject[] end;
+    public GameObject answers;
+    public GameObject gauge;
 
     void Start()
     {
@@ -372,6 +378,7 @@ public class GameOverClips : MonoBehaviour
         SetActive(common, asking || over);
         SetActive(ask, asking);
         SetActive(end, over);
+        answers.SetActive(asking && gauge.activeSelf);
     }
 
     static void SetActive(GameObject[] objects, bool value)
