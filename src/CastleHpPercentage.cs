@@ -10,8 +10,8 @@ public class CastleHpPercentage : BaseTextBehaviour {
 
 	void OnUpdateCastleHp( IEvent e ){
 		Castle castle = BattleObjectManager.Instance.castle;
-		float t = castle.GetHpValue();
-		// Shows the raw HP value followed by a percent sign.
+		float t = castle.GetHitPointPercentage();
+		// Shows the remaining HP in percent.
 		SetText( t.ToString() + "%");
 	}
 }

@@ -134,7 +134,7 @@ public class BattleTests : GameTest
         Assert.Equal(1, ActiveCount("PlayerBullet"));
         Run(1f);
         Assert.InRange(Active(), 150, 215);
-        Assert.EndsWith("%", TextOf("CastleHpPercentage"));
+        Assert.Equal(Active() / 216f * 100 + "%", TextOf("CastleHpPercentage"));
 
         FireAtCastle(() => Show().Contains("城破壊20%達成！"));
         Assert.InRange(Active(), 150, 172);  // 80% of 216 left

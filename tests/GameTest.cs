@@ -15,6 +15,8 @@ public abstract class GameTest : IDisposable
     {
         Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", saveFolder);
         EngineHost.Reset();
+        UnityEngine.Random.InitState(1);
+        UnityEngine.Advertisements.Advertisement.Reset();
         Scenes.RegisterAll();
     }
 

@@ -428,6 +428,11 @@ namespace UnityEngine
     {
         static System.Random generator = new System.Random();
 
+        public static void InitState(int seed)
+        {
+            generator = new System.Random(seed);
+        }
+
         // The upper bound is excluded for ints (unless min == max).
         public static int Range(int min, int max)
         {
