@@ -15,22 +15,6 @@ public static class BGM
     static string currentPath;
 
     /// <summary>
-    /// 鳴っている曲のクリップ名。鳴っていなければnull
-    /// </summary>
-    public static string CurrentClipName
-    {
-        get
-        {
-            AudioSource source = SoundManager.Instance.FindSource(CHANNEL);
-            if (source == null || !source.isPlaying)
-            {
-                return null;
-            }
-            return source.clip.name;
-        }
-    }
-
-    /// <summary>
     /// 再生
     /// </summary>
     /// <param name="path">Resources内のパス</param>

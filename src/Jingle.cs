@@ -7,22 +7,6 @@ public static class Jingle
 {
     const string CHANNEL = "Jingle";
 
-    /// <summary>
-    /// 鳴っているジングルのクリップ名。鳴っていなければnull
-    /// </summary>
-    public static string CurrentClipName
-    {
-        get
-        {
-            AudioSource source = SoundManager.Instance.FindSource(CHANNEL);
-            if (source == null || !source.isPlaying)
-            {
-                return null;
-            }
-            return source.clip.name;
-        }
-    }
-
     public static void Play(string path)
     {
         // BGMは止める(呼び出し側が後でBGMを鳴らし直す)

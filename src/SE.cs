@@ -7,16 +7,6 @@ public static class SE
 {
     const string CHANNEL = "SE";
 
-    static string lastClipName;
-
-    /// <summary>
-    /// 最後に鳴らした効果音のクリップ名。まだ無ければ(シーン切替後も)null
-    /// </summary>
-    public static string LastClipName
-    {
-        get { return SoundManager.Instance.FindSource(CHANNEL) != null ? lastClipName : null; }
-    }
-
     /// <summary>
     /// 再生
     /// </summary>
@@ -24,6 +14,6 @@ public static class SE
     /// <param name="overlap">trueなら鳴っている効果音に重ねる。falseならこのチャンネルの前の音を止めて鳴らす</param>
     public static void Play(string path, bool overlap = false)
     {
-        lastClipName = SoundChannel.PlayOnce(CHANNEL, path, overlap);
+        SoundChannel.PlayOnce(CHANNEL, path, overlap);
     }
 }

@@ -6,10 +6,10 @@ using UnityEngine;
 static class SoundChannel
 {
     /// <summary>
-    /// 鳴らして、そのクリップ名を返す
+    /// 鳴らす
     /// overlapなら重ねて鳴らし、そうでなければチャンネルの前の音を止めて鳴らす
     /// </summary>
-    public static string PlayOnce(string channel, string path, bool overlap)
+    public static void PlayOnce(string channel, string path, bool overlap)
     {
         AudioSource source = SoundManager.Instance.GetSource(channel);
         AudioClip clip = Resources.Load<AudioClip>(path);
@@ -24,6 +24,5 @@ static class SoundChannel
             source.loop = false;
             source.Play();
         }
-        return clip.name;
     }
 }

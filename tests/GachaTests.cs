@@ -19,20 +19,15 @@ public class GachaTests : GameTest
         Run(1f);
     }
 
-    static List<string> Lines(string shown)
-    {
-        return shown.Split('\n').Select(line => line.Trim()).ToList();
-    }
-
     // Draws once; returns the unit whose name the result shows, with the show text.
     MasterUnitDto Draw(out List<string> shown)
     {
         Click("TapArea");
         Run(1f);
-        Assert.Contains("Drawing...", Lines(Show()));
+        Assert.Contains("Drawing...", Lines());
         Click("TapArea"); // ignored while the roll animation plays
         Run(RollSeconds);
-        List<string> lines = Lines(Show());
+        List<string> lines = Lines();
         Assert.Equal("[scene Gacha]", lines[0]);
         shown = lines;
         return MasterDataManager.Instance.Unit.Single(unit => lines.Contains(unit.name));
@@ -42,7 +37,7 @@ public class GachaTests : GameTest
     public void TapDrawsAUnitForItsPriceAndShowsIt()
     {
         Enter(900);
-        List<string> idle = Lines(Show());
+        List<string> idle = Lines();
         Assert.Equal(new[] { "Coins", "900", "Price", "300" }, idle.Skip(1).Take(4));
         Assert.DoesNotContain("[OkButton]", idle);
 
@@ -54,8 +49,8 @@ public class GachaTests : GameTest
         Assert.Contains(new string('★', unit.rarity), shown);
         Assert.Equal(unit.id != 1, shown.Contains("NEW"));
         Assert.Contains("[OkButton]", shown);
-        Assert.Equal("kjs_gacha_result", Jingle.CurrentClipName);
-        Assert.Equal(string.Format("summon_{0:D2}", unit.id), Voice.LastClipName);
+        Assert.True(Sounding("kjs_gacha_result"));
+        Assert.True(Sounding(string.Format("summon_{0:D2}", unit.id)));
         string background = unit.rarity >= 4 ? "result_bg_high" : unit.rarity >= 3 ? "result_bg_middle" : "result_bg_low";
         Assert.Equal(background, Commands.FindActive("ResultBackground").GetComponent<Image>().sprite.name);
         Quaternion before = Commands.FindActive(unit.unitPrefab).transform.rotation;
@@ -84,21 +79,21 @@ public class GachaTests : GameTest
         Draw(out _);
         Click("OkButton");
         Run(1f);
-        List<string> idle = Lines(Show());
+        List<string> idle = Lines();
         Assert.Equal("[scene Gacha]", idle[0]);
         Assert.Contains("[TapArea]", idle);
         Assert.DoesNotContain("[OkButton]", idle);
 
         Click("ReturnButton");
         Run(2f);
-        Assert.Equal("[scene StageSelect]", Lines(Show())[0]);
+        Assert.Equal("[scene StageSelect]", Lines()[0]);
 
         Click("GachaButton");
         Run(2f);
         Draw(out _);
         Click("OkButton");
         Run(2f);
-        Assert.Equal("[scene StageSelect]", Lines(Show())[0]);
+        Assert.Equal("[scene StageSelect]", Lines()[0]);
         Assert.Equal(0, Save().coin);
     }
 

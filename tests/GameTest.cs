@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -56,6 +58,20 @@ public abstract class GameTest : IDisposable
     protected string Show()
     {
         return Do("show");
+    }
+
+    // The show output a line each, trimmed.
+    protected List<string> Lines()
+    {
+        return Show().Split('\n').Select(line => line.Trim()).ToList();
+    }
+
+    // Whether a clip of that name plays, or was the last one shot, on any sound channel.
+    protected static bool Sounding(string clip)
+    {
+        return EngineHost.LiveObjects.SelectMany(go => go.GetComponents<AudioSource>()).Any(source =>
+            (source.isPlaying && source.clip != null && source.clip.name == clip)
+            || (source.LastOneShot != null && source.LastOneShot.name == clip));
     }
 
     protected static UserData Save()

@@ -28,11 +28,6 @@ public class StageSelectTests : GameTest
         Run(0.6f);
     }
 
-    List<string> Lines()
-    {
-        return Show().Split('\n').Select(line => line.Trim()).ToList();
-    }
-
     static MasterUnitDto Unit(int id)
     {
         return new UnitDao().Get(id);

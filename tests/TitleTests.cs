@@ -6,11 +6,6 @@ using Xunit;
 // The title scene: the first start, the castle and music, and the start button's scene change.
 public class TitleTests : GameTest
 {
-    List<string> Lines()
-    {
-        return Show().Split('\n').Select(line => line.Trim()).ToList();
-    }
-
     [Fact]
     public void FirstStartMakesTheSaveShowsTheCastleAndStartGoesToStageSelect()
     {
@@ -20,8 +15,7 @@ public class TitleTests : GameTest
         Assert.True(ES2.Exists("UserData"));
         Assert.Equal(300, Save().coin);
         Assert.NotNull(Commands.FindActive("castle009"));
-        Assert.Contains(EngineHost.LiveObjects.SelectMany(go => go.GetComponents<AudioSource>()),
-            source => source.isPlaying && source.clip != null && source.clip.name == "kjs_title");
+        Assert.True(Sounding("kjs_title"));
         List<string> title = Lines();
         Assert.Equal(new[] { "[scene Title]", "[StartButton]" }, title.Take(2));
 
