@@ -375,17 +375,9 @@ public class GameOverClips : MonoBehaviour
         string state = animator.CurrentState;
         bool asking = state == "ContinuationGameOver";
         bool over = state == "GameOver" || state == "ChangeExitWait" || state == "ExitWait";
-        SetActive(common, asking || over);
-        SetActive(ask, asking);
-        SetActive(end, over);
+        Kit.SetActive(common, asking || over);
+        Kit.SetActive(ask, asking);
+        Kit.SetActive(end, over);
         answers.SetActive(asking && gauge.activeSelf);
-    }
-
-    static void SetActive(GameObject[] objects, bool value)
-    {
-        foreach (GameObject go in objects)
-        {
-            go.SetActive(value);
-        }
     }
 }

@@ -95,19 +95,8 @@ public class GachaUIClips : MonoBehaviour
     void Apply()
     {
         string state = animator.CurrentState;
-        SetActive(idle, state != "Result");
-        SetActive(playing, state == "Playing");
-        SetActive(result, state == "Result");
-    }
-
-    static void SetActive(GameObject[] objects, bool value)
-    {
-        foreach (GameObject go in objects)
-        {
-            if (go.activeSelf != value)
-            {
-                go.SetActive(value);
-            }
-        }
+        Kit.SetActive(idle, state != "Result");
+        Kit.SetActive(playing, state == "Playing");
+        Kit.SetActive(result, state == "Result");
     }
 }

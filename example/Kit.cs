@@ -54,6 +54,18 @@ public static class Kit
         return button;
     }
 
+    // What an animation clip does to the parts it shows and hides.
+    public static void SetActive(GameObject[] objects, bool value)
+    {
+        foreach (GameObject go in objects)
+        {
+            if (go.activeSelf != value)
+            {
+                go.SetActive(value);
+            }
+        }
+    }
+
     public static Animator Clips(GameObject go, params (string state, float length, string message)[] clips)
     {
         Animator animator = go.GetComponent<Animator>() ?? go.AddComponent<Animator>();
