@@ -90,7 +90,9 @@ public static partial class BattleScene
         {
             BattleUIManager.Prefab prefabs = new BattleUIManager.Prefab();
             prefabs.enemyHitPointGauge = FollowBar("EnemyHitPointGauge");
-            Kit.Add<EnemyHitPointGauge>(prefabs.enemyHitPointGauge).icon = Kit.MakeImage("Icon", prefabs.enemyHitPointGauge).gameObject;
+            EnemyHitPointGauge enemyGauge = Kit.Add<EnemyHitPointGauge>(prefabs.enemyHitPointGauge);
+            enemyGauge.icon = Kit.MakeImage("Icon", prefabs.enemyHitPointGauge).gameObject;
+            prefabs.enemyHitPointGauge.GetComponent<EnergyBar>().onValueShown.AddListener(enemyGauge.OnFinished);
             prefabs.feverCountGauge = FollowBar("FeverCountGauge");
             Kit.Add<FeverCountGauge>(prefabs.feverCountGauge);
             return prefabs;

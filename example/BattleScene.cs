@@ -131,6 +131,7 @@ public static partial class BattleScene
         Kit.Add<Slider>(icon.finisherGaugeObject);
         icon.finisherGaugeMaxIcon = Kit.MakeImage(name + "FinisherMax", go);
         icon.recoveryGaugeObject = Bar(name + "RecoveryGauge", go);
+        icon.recoveryGaugeObject.GetComponent<EnergyBar>().valueCurrent = 0;
         icon.buffEffectObject = Kit.MakeImage(name + "BuffEffect", go).gameObject;
     }
 

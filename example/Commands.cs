@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using PicaVoxel;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -134,7 +135,7 @@ public static class Commands
         IT_Gesture.RaiseDraggingEnd(new DragInfo(start + new Vector2(dx, 0f), Vector2.zero));
     }
 
-    // What a player would see: the scene, then every active text and what can be tapped.
+    // What a player would see: the scene, then every active text, gauge, picture and voxel model, and what can be tapped.
     public static void Show(TextWriter output)
     {
         output.WriteLine("[scene " + EngineHost.SceneName + "]");
@@ -148,6 +149,25 @@ public static class Commands
             if (text != null && text.enabled && !string.IsNullOrEmpty(text.text) && !IsButtonLabel(go))
             {
                 output.WriteLine("  " + text.text.Replace("\n", " / "));
+            }
+            EnergyBar bar = go.GetComponent<EnergyBar>();
+            if (bar != null)
+            {
+                output.WriteLine("  " + go.name + " " + bar.valueCurrent + "/" + bar.valueMax);
+            }
+            Slider slider = go.GetComponent<Slider>();
+            if (slider != null)
+            {
+                output.WriteLine("  " + go.name + " " + slider.value.ToString("0.##", CultureInfo.InvariantCulture));
+            }
+            Image image = go.GetComponent<Image>();
+            if (image != null && image.enabled && image.sprite != null)
+            {
+                output.WriteLine("  image " + image.sprite.name);
+            }
+            if (go.GetComponent<Volume>() != null)
+            {
+                output.WriteLine("  model " + go.name);
             }
             // Buttons to click, and what takes a press (icons, the battle field), by name.
             Button button = go.GetComponent<Button>();

@@ -63,13 +63,13 @@ public static class StageSelectScene
         }
 
         // A slot's tap picks the slot, then the controller opens the member select.
-        stageSelect.partySlotTexts = new Text[3];
+        stageSelect.partySlotIcons = new CharacterIconImage[3];
         for (int i = 0; i < 3; i++)
         {
             int slot = i + 1;
             Button button = Kit.MakeButton("PartySlot" + slot + "Button", ui, () => stageSelect.OnTapPartySlot(slot));
             button.onClick.AddListener(controller.OnShortTapStageSelectUnitIcon);
-            stageSelect.partySlotTexts[i] = Kit.MakeText("PartySlot" + slot + "Member", button.gameObject);
+            stageSelect.partySlotIcons[i] = Kit.Add<CharacterIconImage>(Kit.MakeImage("PartySlot" + slot + "Icon", button.gameObject).gameObject);
         }
 
         GameObject status = Kit.MakeUI("CannonStatus", ui);
@@ -92,7 +92,6 @@ public static class StageSelectScene
         memberSelect.memberSelect = Kit.MakeUI("MemberList", ui);
         GameObject list = Kit.MakeUI("MemberSelectUnitIconList", memberSelect.memberSelect);
         memberSelect.iconList = Kit.Add<MemberSelectUnitIconList>(list);
-        memberSelect.unitNames = new Text[UnitCount];
         for (int i = 0; i < UnitCount; i++)
         {
             int unitId = i + 1;
@@ -102,17 +101,14 @@ public static class StageSelectScene
             icon.onShortTap = new UnityEvent();
             icon.onShortTap.AddListener(controller.OnShortTapMemberSelectUnitIcon);
             Kit.Add<CharacterIconImage>(Kit.MakeImage("CharacterIconImage", iconObject).gameObject);
-            memberSelect.unitNames[i] = Kit.MakeText("UnitName", iconObject);
             icon.CheckTextObject = Kit.MakeText("CheckText", iconObject, "編成中").gameObject;
         }
         Kit.MakeButton("MemberSelectReturnButton", memberSelect.memberSelect,
             controller.OnClickMemberSelectReturnButton, "戻る");
 
         memberSelect.unitDetail = Kit.MakeUI("UnitDetail", ui);
-        memberSelect.detailUnitName = Kit.MakeText("DetailUnitName", memberSelect.unitDetail);
         Kit.Add<FlavorText>(Kit.MakeText("FlavorText", memberSelect.unitDetail).gameObject);
-        Button change = Kit.MakeButton("TextChangeButton", memberSelect.unitDetail, controller.OnClickTextChangeButton);
-        Kit.Add<TextChangeButton>(change.gameObject).label = change.GetComponentInChildren<Text>();
+        Kit.Add<TextChangeButton>(Kit.MakeButton("TextChangeButton", memberSelect.unitDetail, controller.OnClickTextChangeButton).gameObject);
         Kit.MakeButton("UnitDetailReturnButton", memberSelect.unitDetail, controller.OnClickUnitDetailReturnButton, "戻る");
     }
 

@@ -13,24 +13,14 @@ public class StageSelectMemberSelectUI : BaseStageSelectUI
     public MemberSelectUnitIconList iconList;
 
     /// <summary>
-    /// アイコンのユニット名. The icon of unit id i + 1 is at index i.
-    /// </summary>
-    public Text[] unitNames;
-
-    /// <summary>
     /// メンバー選択部分 (icons and their return button).
     /// </summary>
     public GameObject memberSelect;
 
     /// <summary>
-    /// ユニット詳細部分 (name, flavor text, text change and return buttons).
+    /// ユニット詳細部分 (flavor text, text change and return buttons).
     /// </summary>
     public GameObject unitDetail;
-
-    /// <summary>
-    /// ユニット詳細のユニット名.
-    /// </summary>
-    public Text detailUnitName;
 
     protected override void OnAwake()
     {
@@ -53,15 +43,6 @@ public class StageSelectMemberSelectUI : BaseStageSelectUI
 
         // Reloaded each time, so units got since the scene started can be picked.
         iconList.Initialize();
-
-        UserData userData = SaveDataManager.Instance.Load<UserData>();
-        UnitDao dao = new UnitDao();
-        for (int i = 0; i < unitNames.Length; i++)
-        {
-            int unitId = i + 1;
-            string unitName = userData.GetUnitData(unitId) != null ? dao.Get(unitId).name : "？";
-            unitNames[i].text = unitId + ": " + unitName;
-        }
     }
 
     /// <summary>
@@ -84,7 +65,6 @@ public class StageSelectMemberSelectUI : BaseStageSelectUI
 
         memberSelect.SetActive(false);
         unitDetail.SetActive(true);
-        detailUnitName.text = unit.name;
 
         // SetData shows the flavor text, so the button goes back to that mode too.
         StageSelectUIManager.Instance.flavorText.SetData(unit);

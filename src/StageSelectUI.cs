@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System.Collections.Generic;
 
 /// <summary>
@@ -14,9 +13,9 @@ public class StageSelectUI : BaseStageSelectUI
     public GameObject[] stageButtons;
 
     /// <summary>
-    /// 編成スロットのテキスト. Slot number i + 1 is at index i.
+    /// 編成スロットのアイコン. Slot number i + 1 is at index i.
     /// </summary>
-    public Text[] partySlotTexts;
+    public CharacterIconImage[] partySlotIcons;
 
     /// <summary>
     /// 大砲のステータス.
@@ -46,10 +45,17 @@ public class StageSelectUI : BaseStageSelectUI
         }
 
         Dictionary<int, MasterUnitDto> member = Party.Instance.Member;
-        for (int i = 0; i < partySlotTexts.Length; i++)
+        for (int i = 0; i < partySlotIcons.Length; i++)
         {
             MasterUnitDto unit;
-            partySlotTexts[i].text = member.TryGetValue(i + 1, out unit) ? unit.name : "-";
+            if (member.TryGetValue(i + 1, out unit))
+            {
+                partySlotIcons[i].Load(unit.id);
+            }
+            else
+            {
+                partySlotIcons[i].SetImage(null);
+            }
         }
 
         cannonStatus.UpdateStatus();

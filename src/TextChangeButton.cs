@@ -1,15 +1,8 @@
-using UnityEngine.UI;
-
 /// <summary>
 /// Switches the unit detail between its flavor text (mode 1) and its finisher text (mode 2).
 /// </summary>
 public class TextChangeButton : Generic.UI.BaseUIBehaviour
 {
-    /// <summary>
-    /// ボタンのテキスト: which text a press shows next.
-    /// </summary>
-    public Text label;
-
     /// <summary>
     /// 表示中のテキスト. 1 is the flavor text, 2 the finisher text.
     /// </summary>
@@ -31,7 +24,6 @@ public class TextChangeButton : Generic.UI.BaseUIBehaviour
         base.OnAwake();
 
         StageSelectUIManager.Instance.textChangeButton = this;
-        UpdateLabel();
     }
 
     /// <summary>
@@ -40,14 +32,5 @@ public class TextChangeButton : Generic.UI.BaseUIBehaviour
     public void Change()
     {
         mode = mode == 1 ? 2 : 1;
-        UpdateLabel();
-    }
-
-    /// <summary>
-    /// ボタンのテキストを更新.
-    /// </summary>
-    void UpdateLabel()
-    {
-        label.text = mode == 1 ? "必殺技を見る" : "プロフィールを見る";
     }
 }

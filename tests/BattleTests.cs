@@ -242,7 +242,7 @@ public class BattleTests : GameTest
     {
         StartBattle();
         Kill(LeftEnemy);
-        Assert.Equal("0 100", EnemyGauges());
+        Assert.Equal("100", EnemyGauges());  // the killed enemy's gauge hides
         Run(9f);
         Assert.Equal(3, EnemiesStanding());
         Run(1.5f);

@@ -94,10 +94,10 @@ public class StageSelectTests : GameTest
     {
         Enter(data => { data.Units.Add(new AllyUnitData(3)); data.Units.Add(new AllyUnitData(4)); });
         Open("StageButton");
-        Assert.Contains(Unit(1).name, Lines());
+        Assert.Contains("image kjs_icon_001", Lines());
         Open("PartySlot2Button");
-        Assert.Contains("3: " + Unit(3).name, Lines());
-        Assert.Contains("5: ？", Lines());
+        Assert.Contains("image kjs_icon_003", Lines());
+        Assert.DoesNotContain("image kjs_icon_005", Lines());
 
         Do("press UnitIcon1 0.1");
         Do("press UnitIcon5 0.1");
@@ -111,7 +111,7 @@ public class StageSelectTests : GameTest
         Open("MemberSelectReturnButton");
         Open("StageButton");
         List<string> lines = Lines();
-        Assert.Equal(Unit(4).name, lines[lines.IndexOf("[PartySlot2Button]") + 1]);
+        Assert.Equal("image kjs_icon_004", lines[lines.IndexOf("[PartySlot2Button]") + 1]);
     }
 
     [Fact]
@@ -123,7 +123,7 @@ public class StageSelectTests : GameTest
         Do("press UnitIcon1 1");
         MasterUnitDto unit = Unit(1);
         List<string> lines = Lines();
-        Assert.Contains(unit.name, lines);
+        Assert.Contains("model " + unit.unitPrefab, lines);
         Assert.Contains(unit.flavorText, lines);
         Assert.DoesNotContain("[MemberSelectReturnButton]", lines);
         GameObject model = Commands.FindActive(unit.unitPrefab);

@@ -18,19 +18,14 @@ public class BaseCameraBehaviour : BaseMonoBehaviour
     }
 
     /// <summary>
-    /// width:heightの画面で見える範囲をどの画面でも保つ。
-    /// matchWidthなら横の範囲を保つ(画面が細長いほど視野角を広げる)、falseなら縦の範囲(視野角はそのまま)
+    /// width:heightの表示範囲をどの画面でも保つ(余りは黒帯)
     /// </summary>
     public void FixAspect(int width, int height, bool matchWidth)
     {
-        if (!matchWidth)
-        {
-            return;
-        }
-        Camera camera = Camera;
-        float targetAspect = (float)width / height;
-        float halfTan = Mathf.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad) * targetAspect / camera.aspect;
-        camera.fieldOfView = Mathf.Atan(halfTan) * 2f * Mathf.Rad2Deg;
+        float scale = ((float)Screen.width / Screen.height) / ((float)width / height);
+        Camera.rect = scale < 1f
+            ? new Rect(0f, (1f - scale) / 2f, 1f, scale)
+            : new Rect((1f - 1f / scale) / 2f, 0f, 1f / scale, 1f);
     }
 
     public void SetEnable(bool value)

@@ -1,12 +1,15 @@
-// Stand-in for the Energy Bar Toolkit asset (no renderer): EnergyBar keeps its value, EnergyBarToolkit.EnergyBarFollowObject keeps what it follows; namespace Mad2D.
+// Stand-in for the Energy Bar Toolkit asset (no renderer): EnergyBar keeps its value and tells when it has shown a new one, EnergyBarToolkit.EnergyBarFollowObject keeps what it follows; namespace Mad2D.
 using System;
 using UnityEngine;
+using UnityEngine.Events;
 
 public class EnergyBar : MonoBehaviour
 {
     public int valueMin = 0;
     public int valueMax = 100;
     public int valueCurrent = 100;
+    // Called once the bar has shown a new value (nothing is drawn, so at once).
+    public UnityEvent onValueShown = new UnityEvent();
 
     // The value as a fraction of the range, 0 to 1.
     public float ValueF
@@ -16,7 +19,12 @@ public class EnergyBar : MonoBehaviour
 
     public void SetValueCurrent(int value)
     {
+        int shown = valueCurrent;
         valueCurrent = Math.Max(valueMin, Math.Min(valueMax, value));
+        if (valueCurrent != shown)
+        {
+            onValueShown.Invoke();
+        }
     }
 
     public void SetValueF(float value)

@@ -87,21 +87,19 @@ namespace UnityEngine
         float m_FieldOfView = 60;
         [SerializeField]
         float m_NearClipPlane = 0.3f;
+        [SerializeField]
+        Rect m_Rect = new Rect(0, 0, 1, 1);
 
-        public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
-        public float nearClipPlane { get { return m_NearClipPlane; } set { m_NearClipPlane = value; } }
+        // The viewport, in fractions of the screen.
+        public Rect rect { get { return m_Rect; } set { m_Rect = value; } }
 
-        public float aspect
-        {
-            get { return (float)Screen.width / Screen.height; }
-        }
-
-        // A plain perspective projection from the camera's transform; screen (0,0) is the bottom left.
+        // A plain perspective projection from the camera's transform through its viewport; screen (0,0) is the bottom left.
         public Ray ScreenPointToRay(Vector3 position)
         {
             float tanHalf = Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
-            float nx = position.x / Screen.width * 2 - 1;
-            float ny = position.y / Screen.height * 2 - 1;
+            float nx = (position.x / Screen.width - m_Rect.x) / m_Rect.width * 2 - 1;
+            float ny = (position.y / Screen.height - m_Rect.y) / m_Rect.height * 2 - 1;
+            float aspect = Screen.width * m_Rect.width / (Screen.height * m_Rect.height);
             Vector3 local = new Vector3(nx * tanHalf * aspect, ny * tanHalf, 1);
             Quaternion rot = transform.rotation;
             return new Ray(transform.position + rot * (local * m_NearClipPlane), rot * local);

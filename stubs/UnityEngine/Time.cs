@@ -100,22 +100,22 @@ namespace UnityEngine
     {
         public static void Log(object message)
         {
-            Console.WriteLine(message);
+            Console.Error.WriteLine(message);
         }
 
         public static void Log(object message, Object context)
         {
-            Console.WriteLine(message);
+            Console.Error.WriteLine(message);
         }
 
         public static void LogWarning(object message)
         {
-            Console.WriteLine("Warning: " + message);
+            Console.Error.WriteLine("Warning: " + message);
         }
 
         public static void LogError(object message)
         {
-            Console.WriteLine("Error: " + message);
+            Console.Error.WriteLine("Error: " + message);
         }
 
         public static void LogException(Exception exception)
