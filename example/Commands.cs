@@ -124,15 +124,15 @@ public static class Commands
     public static void Drag(float dx)
     {
         Vector2 start = new Vector2(Screen.width / 2f, Screen.height / 2f);
-        IT_Gesture.RaiseDraggingStart(new DragInfo(start, Vector2.zero));
+        IT_Gesture.RaiseDraggingStart(new DragInfo(start));
         int steps = Math.Max(1, (int)Math.Ceiling(Math.Abs(dx) / 10f));
         for (int i = 1; i <= steps; i++)
         {
             Vector2 pos = start + new Vector2(dx * i / steps, 0f);
-            IT_Gesture.RaiseDragging(new DragInfo(pos, new Vector2(dx / steps, 0f)));
+            IT_Gesture.RaiseDragging(new DragInfo(pos));
             EngineHost.Step();
         }
-        IT_Gesture.RaiseDraggingEnd(new DragInfo(start + new Vector2(dx, 0f), Vector2.zero));
+        IT_Gesture.RaiseDraggingEnd(new DragInfo(start + new Vector2(dx, 0f)));
     }
 
     // What a player would see: the scene, then every active text, gauge, picture and voxel model, and what can be tapped.

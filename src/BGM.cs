@@ -1,25 +1,25 @@
 using UnityEngine;
 
 /// <summary>
-/// BGM(ループ再生、同時に1曲)
+/// BGM.
 /// </summary>
-public static class BGM
+public class BGM
 {
     const string CHANNEL = "BGM";
 
     /// <summary>
-    /// フェードにかける秒数
+    /// フェードにかける秒数.
     /// </summary>
     const float FADE_TIME = 1f;
 
     static string currentPath;
 
     /// <summary>
-    /// 再生
+    /// 再生.
     /// </summary>
     /// <param name="path">Resources内のパス</param>
-    /// <param name="fade">trueなら音量0からフェードイン</param>
-    /// <param name="restart">trueなら同じ曲が鳴っていても最初から。falseなら鳴っている同じ曲はそのまま</param>
+    /// <param name="fade">フェードインするか</param>
+    /// <param name="restart">同じ曲でも最初から鳴らすか</param>
     public static void Play(string path, bool fade = false, bool restart = false)
     {
         AudioSource source = SoundManager.Instance.GetSource(CHANNEL);
@@ -35,33 +35,24 @@ public static class BGM
         // 曲を変えたらピッチは元に戻す(速くするのは呼び出し側がChangePitchで)
         source.pitch = 1f;
         source.Play();
-        BGMFade.Set(source, fade ? 0f : 1f, 1f, false);
+        BGMFade.Set(source, fade ? 0f : 1f);
     }
 
     /// <summary>
-    /// 今の曲を止める
+    /// 今の曲を止める.
     /// </summary>
-    /// <param name="fade">trueならフェードアウトしてから止める</param>
     public static void StopCurrentBGM(bool fade)
     {
         AudioSource source = SoundManager.Instance.FindSource(CHANNEL);
-        if (source == null)
+        if (source != null)
         {
-            return;
-        }
-        if (fade)
-        {
-            BGMFade.Set(source, source.volume, 0f, true);
-        }
-        else
-        {
-            BGMFade.Set(source, 1f, 1f, false);
+            BGMFade.Set(source, 1f);
             source.Stop();
         }
     }
 
     /// <summary>
-    /// 再生速度(ピッチ)を変える
+    /// ピッチを変える.
     /// </summary>
     public static void ChangePitch(float pitch)
     {
@@ -73,15 +64,16 @@ public static class BGM
     }
 
     /// <summary>
-    /// BGMの音量を時間で変える(一時停止中も進むよう実時間で)
+    /// フェードイン.
     /// </summary>
     class BGMFade : MonoBehaviour
     {
         AudioSource source;
-        float to;
-        bool stopAtEnd;
 
-        public static void Set(AudioSource source, float from, float to, bool stopAtEnd)
+        /// <summary>
+        /// 音量fromから1まで上げる.
+        /// </summary>
+        public static void Set(AudioSource source, float from)
         {
             BGMFade fade = source.GetComponent<BGMFade>();
             if (fade == null)
@@ -89,30 +81,15 @@ public static class BGM
                 fade = source.gameObject.AddComponent<BGMFade>();
             }
             fade.source = source;
-            fade.to = to;
-            fade.stopAtEnd = stopAtEnd;
             source.volume = from;
-            fade.enabled = from != to;
-            if (!fade.enabled && stopAtEnd)
-            {
-                source.Stop();
-            }
+            fade.enabled = from < 1f;
         }
 
         void Update()
         {
-            float step = Time.unscaledDeltaTime / FADE_TIME;
-            float volume = source.volume;
-            volume = (volume < to) ? Mathf.Min(volume + step, to) : Mathf.Max(volume - step, to);
-            source.volume = volume;
-            if (volume == to)
-            {
-                enabled = false;
-                if (stopAtEnd)
-                {
-                    source.Stop();
-                }
-            }
+            // 一時停止中も進むよう実時間で
+            source.volume = Mathf.Min(source.volume + Time.unscaledDeltaTime / FADE_TIME, 1f);
+            enabled = source.volume < 1f;
         }
     }
 }

@@ -2,25 +2,22 @@ using UnityEngine;
 using Generic.UI;
 
 /// <summary>
-/// ゲージUIの基底クラス(同じオブジェクトのEnergyBarを使う)
+/// ゲージUIの基底クラス.
 /// </summary>
-public class GaugeBase : BaseUIBehaviour
-{
-    /// <summary>
-    /// 値を設定する(0-1)
-    /// </summary>
-    public virtual void SetValue(float value)
-    {
-        GetComponent<EnergyBar>().SetValueF(value);
-    }
+public class GaugeBase : BaseUIBehaviour {
 
-    public virtual void Show()
-    {
-        gameObject.SetActive(true);
-    }
+	/// <summary>
+	/// 値を設定する(0-1).
+	/// </summary>
+	public virtual void SetValue( float value ){
+		GetComponent<EnergyBar>().SetValueF(value);
+	}
 
-    public virtual void Hide()
-    {
-        gameObject.SetActive(false);
-    }
+	public virtual void Show(){
+		gameObject.SetActive(true);
+	}
+
+	public virtual void Hide(){
+		gameObject.SetActive(false);
+	}
 }

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// ジングル(短い曲。鳴らすとBGMは止まる)
+/// ジングル.
 /// </summary>
-public static class Jingle
+public class Jingle
 {
     const string CHANNEL = "Jingle";
 

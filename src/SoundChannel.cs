@@ -1,13 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// 一回だけ鳴らすチャンネル(SE, Voice, Jingle)の共通処理
+/// 一回だけ鳴らすチャンネルの共通処理.
 /// </summary>
-static class SoundChannel
+public class SoundChannel
 {
     /// <summary>
-    /// 鳴らす
-    /// overlapなら重ねて鳴らし、そうでなければチャンネルの前の音を止めて鳴らす
+    /// 再生.
     /// </summary>
     public static void PlayOnce(string channel, string path, bool overlap)
     {

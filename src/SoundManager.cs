@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// サウンド管理。チャンネル(BGM, SE, Jingle, Voice)ごとにAudioSourceを持つ
+/// サウンド管理.
 /// </summary>
 public class SoundManager
 {
@@ -12,6 +12,9 @@ public class SoundManager
 
     Dictionary<string, AudioSource> channels = new Dictionary<string, AudioSource>();
 
+    /// <summary>
+    /// インスタンスを返す.
+    /// </summary>
     public static SoundManager Instance
     {
         get
@@ -25,7 +28,7 @@ public class SoundManager
     }
 
     /// <summary>
-    /// ミュート。全チャンネルに反映する(後から作るチャンネルにも)
+    /// ミュート.
     /// </summary>
     public bool Mute
     {
@@ -44,9 +47,9 @@ public class SoundManager
     }
 
     /// <summary>
-    /// チャンネルのAudioSource。無い、またはシーン切替で破棄されていたら作る
+    /// チャンネルのAudioSourceを返す(無ければ作る).
     /// </summary>
-    internal AudioSource GetSource(string channel)
+    public AudioSource GetSource(string channel)
     {
         AudioSource source = FindSource(channel);
         if (source == null)
@@ -60,9 +63,9 @@ public class SoundManager
     }
 
     /// <summary>
-    /// チャンネルのAudioSource。まだ無ければnull
+    /// チャンネルのAudioSourceを探す.
     /// </summary>
-    internal AudioSource FindSource(string channel)
+    public AudioSource FindSource(string channel)
     {
         AudioSource source;
         if (channels.TryGetValue(channel, out source) && source != null)

@@ -13,12 +13,12 @@ public class StageSelectMemberSelectUI : BaseStageSelectUI
     public MemberSelectUnitIconList iconList;
 
     /// <summary>
-    /// メンバー選択部分 (icons and their return button).
+    /// メンバー選択部分.
     /// </summary>
     public GameObject memberSelect;
 
     /// <summary>
-    /// ユニット詳細部分 (flavor text, text change and return buttons).
+    /// ユニット詳細部分.
     /// </summary>
     public GameObject unitDetail;
 

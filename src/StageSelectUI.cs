@@ -8,12 +8,12 @@ using System.Collections.Generic;
 public class StageSelectUI : BaseStageSelectUI
 {
     /// <summary>
-    /// ステージボタン. The button of stage id i + 1 is at index i.
+    /// The stages' buttons, stage id i + 1 at index i.
     /// </summary>
     public GameObject[] stageButtons;
 
     /// <summary>
-    /// 編成スロットのアイコン. Slot number i + 1 is at index i.
+    /// The party slots' icons, slot number i + 1 at index i.
     /// </summary>
     public CharacterIconImage[] partySlotIcons;
 
@@ -80,11 +80,12 @@ public class StageSelectUI : BaseStageSelectUI
     }
 
     /// <summary>
-    /// 編成スロット押下. The same tap also calls the controller, which opens the member select.
+    /// 編成スロット押下.
     /// </summary>
     /// <param name="slot">スロット番号</param>
     public void OnTapPartySlot(int slot)
     {
+        // The same tap also calls the controller, which opens the member select.
         StageSelect.Instance.SelectPartySlot(slot);
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class StorySelectUI : BaseStageSelectUI
 {
     /// <summary>
-    /// ストーリーのテキスト. The text of story id i + 1 is at index i.
+    /// The stories' texts, story id i + 1 at index i.
     /// </summary>
     public Text[] storyTexts;
 

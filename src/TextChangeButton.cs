@@ -4,7 +4,7 @@
 public class TextChangeButton : Generic.UI.BaseUIBehaviour
 {
     /// <summary>
-    /// 表示中のテキスト. 1 is the flavor text, 2 the finisher text.
+    /// The text shown: 1 the flavor text, 2 the finisher text.
     /// </summary>
     int mode = 1;
 

@@ -1,17 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// ボイス(一回だけ鳴らす)
+/// ボイス.
 /// </summary>
-public static class Voice
+public class Voice
 {
     const string CHANNEL = "Voice";
 
     /// <summary>
-    /// 再生
+    /// 再生.
     /// </summary>
     /// <param name="path">Resources内のパス</param>
-    /// <param name="overlap">trueなら鳴っているボイスに重ねる。falseなら前のボイスを止めて鳴らす</param>
+    /// <param name="overlap">重ねて鳴らすか</param>
     public static void Play(string path, bool overlap = false)
     {
         SoundChannel.PlayOnce(CHANNEL, path, overlap);

@@ -2,7 +2,7 @@ using UnityEngine;
 using Generic;
 
 /// <summary>
-/// カメラの基底クラス。Awakeでクラス名をキーにCameraManagerへ登録する
+/// カメラの基底クラス.
 /// </summary>
 public class BaseCameraBehaviour : BaseMonoBehaviour
 {
@@ -14,14 +14,16 @@ public class BaseCameraBehaviour : BaseMonoBehaviour
     protected override void OnAwake()
     {
         base.OnAwake();
+        // クラス名をキーに登録
         CameraManager.Instance.Add(GetType().Name, this);
     }
 
     /// <summary>
-    /// width:heightの表示範囲をどの画面でも保つ(余りは黒帯)
+    /// アスペクト比を固定する.
     /// </summary>
     public void FixAspect(int width, int height, bool matchWidth)
     {
+        // width:heightの表示範囲を保ち、余りは黒帯
         float scale = ((float)Screen.width / Screen.height) / ((float)width / height);
         Camera.rect = scale < 1f
             ? new Rect(0f, (1f - scale) / 2f, 1f, scale)

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// シーン内のカメラをクラス名で引けるようにする
+/// カメラ管理.
 /// </summary>
 public class CameraManager
 {
@@ -9,6 +9,9 @@ public class CameraManager
 
     Dictionary<string, BaseCameraBehaviour> cameras = new Dictionary<string, BaseCameraBehaviour>();
 
+    /// <summary>
+    /// インスタンスを返す.
+    /// </summary>
     public static CameraManager Instance
     {
         get
@@ -22,15 +25,15 @@ public class CameraManager
     }
 
     /// <summary>
-    /// 登録(同じキーは後から登録したものに置き換わる)
+    /// 登録.
     /// </summary>
-    internal void Add(string key, BaseCameraBehaviour camera)
+    public void Add(string key, BaseCameraBehaviour camera)
     {
         cameras[key] = camera;
     }
 
     /// <summary>
-    /// 取得。無い、または破棄済みならnull
+    /// 取得.
     /// </summary>
     public BaseCameraBehaviour Get(string key)
     {

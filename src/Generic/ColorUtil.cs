@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public static class ColorUtil
+public class ColorUtil
 {
     public static readonly Color White = new Color(1f, 1f, 1f, 1f);
 

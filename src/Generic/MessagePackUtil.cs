@@ -9,12 +9,11 @@ using MessagePack.Resolvers;
 namespace Generic.Util
 {
     /// <summary>
-    /// セーブデータのMessagePack変換
-    /// 保存クラスはprivateフィールドに状態を持つので、フィールドを名前付きで書き出す。
-    /// 読み込みではコンストラクタもプロパティも通さない(UserConfigのようにそこで保存するクラスがあるため)。
+    /// セーブデータのMessagePack変換.
     /// </summary>
-    public static class MessagePackUtil
+    public class MessagePackUtil
     {
+        // 保存クラスはprivateフィールドに状態を持つので、フィールド単位で読み書きする
         static readonly MessagePackSerializerOptions options = MessagePackSerializerOptions.Standard.WithResolver(
             CompositeResolver.Create(
                 BuiltinResolver.Instance,
@@ -34,7 +33,7 @@ namespace Generic.Util
     }
 
     /// <summary>
-    /// 組み込み型・コレクション以外のクラスをフィールド単位で扱うリゾルバ
+    /// フィールド単位のリゾルバ.
     /// </summary>
     sealed class FieldObjectResolver : IFormatterResolver
     {
@@ -52,8 +51,7 @@ namespace Generic.Util
     }
 
     /// <summary>
-    /// フィールド名 -> 値 のマップとして読み書きする
-    /// 読み込み時に無い項目はデフォルト値(null)のまま、知らない項目は読み飛ばす
+    /// フィールド名 -> 値 のマップとして読み書きする.
     /// </summary>
     sealed class FieldObjectFormatter<T> : IMessagePackFormatter<T>
     {
@@ -98,7 +96,7 @@ namespace Generic.Util
             {
                 return default(T);
             }
-            // コンストラクタを呼ばずに作る
+            // コンストラクタを呼ばずに作る(UserConfigのようにそこで保存するクラスがあるため)
             object result = RuntimeHelpers.GetUninitializedObject(typeof(T));
             int count = reader.ReadMapHeader();
             for (int i = 0; i < count; i++)

@@ -1,6 +1,6 @@
 using System.Text;
 
-public static class StringUtil
+public class StringUtil
 {
     /// <summary>
     /// 文字列をcount回繰り返す 例: Repeat(3, "★") -> "★★★"

@@ -1,14 +1,14 @@
 /// <summary>
-/// 端末に関する判定
+/// 端末に関する判定.
 /// </summary>
-public static class SystemUtil
+public class SystemUtil
 {
     /// <summary>
-    /// 簡易動作モードを初期値にする端末か(低性能端末向け)。
-    /// ここで動くのはデスクトップなので常にfalse
+    /// 簡易モードを初期値にする端末か.
     /// </summary>
     public static bool IsDefaultSimpleMode()
     {
+        // デスクトップでは低性能端末ではない
         return false;
     }
 }

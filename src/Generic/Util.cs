@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Generic.Util
 {
-    public static class MathUtil
+    public class MathUtil
     {
         /// <summary>
         /// min以上max未満の乱数(UnityEngine.Random.Rangeと同じ)
@@ -13,7 +13,7 @@ namespace Generic.Util
         }
     }
 
-    public static class VectorUtil
+    public class VectorUtil
     {
         /// <summary>
         /// fromからtoへの向き(正規化済み)
@@ -24,7 +24,7 @@ namespace Generic.Util
         }
     }
 
-    public static class TimeUtil
+    public class TimeUtil
     {
         /// <summary>
         /// 秒を"mm:ss"にする 例: 95 -> "01:35"

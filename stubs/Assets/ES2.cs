@@ -25,13 +25,4 @@ public static class ES2
     {
         return File.Exists(PathOf(name));
     }
-
-    public static void Delete(string name)
-    {
-        string path = PathOf(name);
-        if (File.Exists(path))
-        {
-            File.Delete(path);
-        }
-    }
 }

@@ -11,12 +11,6 @@ public class EnergyBar : MonoBehaviour
     // Called once the bar has shown a new value (nothing is drawn, so at once).
     public UnityEvent onValueShown = new UnityEvent();
 
-    // The value as a fraction of the range, 0 to 1.
-    public float ValueF
-    {
-        get { return valueMax == valueMin ? 0f : (valueCurrent - valueMin) / (float)(valueMax - valueMin); }
-    }
-
     public void SetValueCurrent(int value)
     {
         int shown = valueCurrent;

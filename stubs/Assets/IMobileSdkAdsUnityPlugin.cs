@@ -3,13 +3,13 @@ using System.Collections.Generic;
 
 public static class IMobileSdkAdsUnityPlugin
 {
-    public enum ImobileSdkAdsInlineAdOrientation { Portrait, Landscape }
+    public enum ImobileSdkAdsInlineAdOrientation { Portrait }
 
-    public enum AdType { AdTypeBanner, AdTypeBigBanner, AdTypeMediumRectangle }
+    public enum AdType { AdTypeBanner }
 
-    public enum AdAlignPosition { Left, Center, Right }
+    public enum AdAlignPosition { Center }
 
-    public enum AdValignPosition { Top, Middle, Bottom }
+    public enum AdValignPosition { Bottom }
 
     static readonly HashSet<string> registered = new HashSet<string>();
     static readonly Dictionary<int, bool> views = new Dictionary<int, bool>();

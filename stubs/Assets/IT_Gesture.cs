@@ -4,12 +4,10 @@ using UnityEngine;
 public class DragInfo
 {
     public Vector2 pos;
-    public Vector2 delta;
 
-    public DragInfo(Vector2 pos, Vector2 delta)
+    public DragInfo(Vector2 pos)
     {
         this.pos = pos;
-        this.delta = delta;
     }
 }
 

@@ -6,11 +6,10 @@ namespace UnityEngine.UI
 {
     public abstract class TweenMain : MonoBehaviour
     {
-        public enum Style { Once, Loop, PingPong }
+        public enum Style { Once }
 
-        public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
+        public enum Method { Linear, EaseIn, EaseOut }
 
-        public Style style = Style.Once;
         public Method method = Method.Linear;
         public float duration = 1f;
         // UI tweens run on unscaled time (they keep going while the game is paused by timeScale).
@@ -25,7 +24,6 @@ namespace UnityEngine.UI
         protected void Begin(float duration, Style style, Method method, Action onFinished)
         {
             this.duration = duration;
-            this.style = style;
             this.method = method;
             this.onFinished = onFinished;
             elapsed = 0f;
@@ -44,17 +42,6 @@ namespace UnityEngine.UI
             }
             elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
             float t = duration > 0f ? elapsed / duration : 1f;
-            if (style == Style.Loop)
-            {
-                Apply(Curve(t % 1f));
-                return;
-            }
-            if (style == Style.PingPong)
-            {
-                float p = t % 2f;
-                Apply(Curve(p > 1f ? 2f - p : p));
-                return;
-            }
             if (t < 1f)
             {
                 Apply(Curve(t));
@@ -79,8 +66,6 @@ namespace UnityEngine.UI
                     return t * t;
                 case Method.EaseOut:
                     return 1f - (1f - t) * (1f - t);
-                case Method.EaseInOut:
-                    return t * t * (3f - 2f * t);
                 default:
                     return t;
             }
@@ -104,7 +89,6 @@ namespace UnityEngine.UI
     {
         public Vector3 from;
         public Vector3 to;
-        public Space space = Space.Self;
 
         public static TweenPos Tween(GameObject go, float duration, Vector3 from, Vector3 to,
             Style style = Style.Once, Method method = Method.Linear, Action onFinished = null, Space space = Space.Self)
@@ -112,22 +96,13 @@ namespace UnityEngine.UI
             TweenPos tween = Get<TweenPos>(go);
             tween.from = from;
             tween.to = to;
-            tween.space = space;
             tween.Begin(duration, style, method, onFinished);
             return tween;
         }
 
         protected override void Apply(float factor)
         {
-            Vector3 p = from + (to - from) * factor;
-            if (space == Space.Self)
-            {
-                transform.localPosition = p;
-            }
-            else
-            {
-                transform.position = p;
-            }
+            transform.localPosition = from + (to - from) * factor;
         }
     }
 

@@ -51,10 +51,5 @@ namespace UnityEngine
         {
             LastOneShot = clip;
         }
-
-        public void PlayOneShot(AudioClip clip, float volumeScale)
-        {
-            LastOneShot = clip;
-        }
     }
 }

@@ -326,14 +326,14 @@ namespace UnityEngine
             invokes.Add((target, method, Time.scaledTime + Math.Max(0, delay)));
         }
 
-        internal static bool IsInvoking(MonoBehaviour target, string method)
+        internal static bool IsInvoking(MonoBehaviour target)
         {
-            return invokes.Exists(i => ReferenceEquals(i.target, target) && (method == null || i.method == method));
+            return invokes.Exists(i => ReferenceEquals(i.target, target));
         }
 
-        internal static void CancelInvoke(MonoBehaviour target, string method)
+        internal static void CancelInvoke(MonoBehaviour target)
         {
-            invokes.RemoveAll(i => ReferenceEquals(i.target, target) && (method == null || i.method == method));
+            invokes.RemoveAll(i => ReferenceEquals(i.target, target));
         }
 
         static void RunInvokes()

@@ -11,10 +11,6 @@ namespace UnityEngine
         internal bool activeFlag = true;
         string objectTag = "Untagged";
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, typeof(Transform), true)
         {
         }
@@ -29,11 +25,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return (Transform)components[0]; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public string tag
@@ -166,38 +157,23 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
         public void SendMessage(string methodName, SendMessageOptions options)
         {
             SendMessage(methodName, null, options);
         }
 
-        public void SendMessage(string methodName, object value)
-        {
-            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
-        // Calls the method of that name (public or not) on every MonoBehaviour of this active object.
+        // Calls the method of that name (public or not) on every MonoBehaviour of this active object, if it has one.
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            bool received = false;
             if (activeInHierarchy && !destroyed)
             {
                 foreach (Component c in components.ToArray())
                 {
-                    if (c is MonoBehaviour && !c.destroyed && Engine.Call(c, methodName, value, true))
+                    if (c is MonoBehaviour && !c.destroyed)
                     {
-                        received = true;
+                        Engine.Call(c, methodName, value, true);
                     }
                 }
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
         }
     }

@@ -52,22 +52,12 @@ namespace UnityEngine
             return GetInstanceID();
         }
 
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
-        }
-
         public static void Destroy(Object obj)
         {
             Engine.QueueDestroy(obj);
         }
 
         // Clones the whole hierarchy; the clone is live at once (or once the scene being built is done).
-        public static Object Instantiate(Object original)
-        {
-            return Engine.Clone(original);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)Engine.Clone(original);
@@ -111,25 +101,18 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class RangeAttribute : Attribute
     {
-        public readonly float min;
-        public readonly float max;
-
         public RangeAttribute(float min, float max)
         {
-            this.min = min;
-            this.max = max;
         }
     }
 
     public enum SendMessageOptions
     {
-        RequireReceiver = 0,
         DontRequireReceiver = 1
     }
 
     public enum Space
     {
-        World = 0,
         Self = 1
     }
 }

@@ -63,41 +63,13 @@ namespace UnityEngine
         internal override Vector3 LocalSize { get { return m_Size; } }
     }
 
-    public class SphereCollider : Collider
-    {
-        [SerializeField]
-        Vector3 m_Center = Vector3.zero;
-        [SerializeField]
-        float m_Radius = 0.5f;
-
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public float radius { get { return m_Radius; } set { m_Radius = value; } }
-        internal override Vector3 LocalCenter { get { return m_Center; } }
-        internal override Vector3 LocalSize { get { return Vector3.one * (m_Radius * 2); } }
-    }
-
-    // Keeps what it is given; nothing moves it.
+    // Keeps its velocity; nothing moves or turns it.
     public class Rigidbody : Component
     {
-        Vector3 torque;
-
         public Vector3 velocity { get; set; }
-        public Vector3 angularVelocity { get; set; }
-
-        // The torque added so far (stand-in, for tests).
-        public Vector3 Torque
-        {
-            get { return torque; }
-        }
-
-        public void AddTorque(Vector3 value)
-        {
-            torque += value;
-        }
 
         public void AddTorque(float x, float y, float z)
         {
-            torque += new Vector3(x, y, z);
         }
     }
 
@@ -110,9 +82,7 @@ namespace UnityEngine
             this.other = other;
         }
 
-        public Collider collider { get { return other; } }
         public GameObject gameObject { get { return other.gameObject; } }
-        public Transform transform { get { return other.transform; } }
     }
 
     internal static class PhysicsWorld

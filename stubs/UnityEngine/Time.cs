@@ -103,11 +103,6 @@ namespace UnityEngine
             Console.Error.WriteLine(message);
         }
 
-        public static void Log(object message, Object context)
-        {
-            Console.Error.WriteLine(message);
-        }
-
         public static void LogWarning(object message)
         {
             Console.Error.WriteLine("Warning: " + message);
@@ -124,14 +119,6 @@ namespace UnityEngine
         }
 
         // Nothing is drawn (no renderer).
-        public static void DrawRay(Vector3 start, Vector3 dir)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color)
-        {
-        }
-
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration)
         {
         }

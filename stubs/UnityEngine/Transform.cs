@@ -40,11 +40,6 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public Transform root
-        {
-            get { return parentTransform == null ? this : parentTransform.root; }
-        }
-
         public int childCount
         {
             get { return childList.Count; }
@@ -70,11 +65,6 @@ namespace UnityEngine
                 }
             }
             return false;
-        }
-
-        public void SetParent(Transform newParent)
-        {
-            SetParent(newParent, true);
         }
 
         public void SetParent(Transform newParent, bool worldPositionStays)
@@ -137,12 +127,6 @@ namespace UnityEngine
             set { localPos = value; }
         }
 
-        public Quaternion localRotation
-        {
-            get { return localRot; }
-            set { localRot = Quaternion.Fix(value); }
-        }
-
         public Vector3 localScale
         {
             get { return localScl; }
@@ -171,30 +155,9 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 lossyScale
         {
             get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); }
-        }
-
-        public Vector3 forward
-        {
-            get { return rotation * Vector3.forward; }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-        }
-
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
         }
 
         public Vector3 TransformPoint(Vector3 point)
@@ -212,24 +175,18 @@ namespace UnityEngine
 
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
         {
-            Turn(Quaternion.Euler(eulers), relativeTo);
+            Turn(Quaternion.Euler(eulers));
         }
 
         public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
         {
-            Turn(Quaternion.AngleAxis(angle, axis), relativeTo);
+            Turn(Quaternion.AngleAxis(angle, axis));
         }
 
-        void Turn(Quaternion q, Space relativeTo)
+        // About the local axes (Space.Self, the only space the game passes).
+        void Turn(Quaternion q)
         {
-            if (relativeTo == Space.Self)
-            {
-                localRot = localRot * q;
-            }
-            else
-            {
-                rotation = q * rotation;
-            }
+            localRot = localRot * q;
         }
 
         public void LookAt(Transform target)
@@ -260,19 +217,10 @@ namespace UnityEngine
     // A UI transform; anchoredPosition is its local x/y (anchors at the pivot).
     public sealed class RectTransform : Transform
     {
-        [SerializeField]
-        Vector2 m_SizeDelta = new Vector2(100, 100);
-
         public Vector2 anchoredPosition
         {
             get { return new Vector2(localPos.x, localPos.y); }
             set { localPos = new Vector3(value.x, value.y, localPos.z); }
-        }
-
-        public Vector2 sizeDelta
-        {
-            get { return m_SizeDelta; }
-            set { m_SizeDelta = value; }
         }
     }
 }

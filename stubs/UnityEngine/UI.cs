@@ -20,16 +20,6 @@ namespace UnityEngine.Events
             calls.Add(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            calls.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            calls.Clear();
-        }
-
         public void Invoke()
         {
             foreach (UnityAction call in calls.ToArray())
@@ -57,10 +47,7 @@ namespace UnityEngine.EventSystems
     {
         public PointerEventData(EventSystem eventSystem) : base(eventSystem)
         {
-            position = Input.mousePosition;
         }
-
-        public Vector2 position { get; set; }
     }
 
     public interface IEventSystemHandler
@@ -97,11 +84,6 @@ namespace UnityEngine.UI
         {
             get { return m_Color; }
             set { m_Color = value; }
-        }
-
-        public RectTransform rectTransform
-        {
-            get { return transform as RectTransform; }
         }
     }
 
