@@ -8,7 +8,7 @@ public class SystemUtil
     /// </summary>
     public static bool IsDefaultSimpleMode()
     {
-        // デスクトップでは低性能端末ではない
+        // デスクトップは低性能端末ではない
         return false;
     }
 }
