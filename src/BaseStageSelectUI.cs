@@ -75,6 +75,9 @@ public class BaseStageSelectUI : Generic.UI.BaseUIBehaviour
     /// </summary>
     public virtual void Show()
     {
+        // A hide still pending from a moment ago must not switch the view off after it shows.
+        CancelInvoke();
+
         // 表示するための用意
         Prepare();
 

@@ -353,7 +353,7 @@ public class Battle : EventDispatcher, IInitialize
         {
             // ボクセルの戦闘にヒットするオブジェクトを探す
             List<PicaVoxelObject> pvoList = new List<PicaVoxelObject>();
-            // The castle is tested before enemies, and the first object hit wins, not the nearest.
+            // The nearest object hit wins, so an enemy in front of the castle is hit first.
             pvoList.Add(BattleObjectManager.Instance.castle.PicaVoxelObject);
             List<UnitBase> enemyList = BattleUnitManager.Instance.GetEnemyList();
             foreach (UnitBase unit in enemyList)
@@ -363,10 +363,10 @@ public class Battle : EventDispatcher, IInitialize
 
             foreach (PicaVoxelObject pvo in pvoList)
             {
-                point = pvo.GetPoint(this.clickPointRay);
-                if (point != null)
+                Vector3? hit = pvo.GetPoint(this.clickPointRay);
+                if (hit != null && (point == null || Vector3.Distance(this.clickPointRay.origin, hit.Value) < Vector3.Distance(this.clickPointRay.origin, point.Value)))
                 {
-                    break;
+                    point = hit;
                 }
             }
 
@@ -477,9 +477,9 @@ public class Battle : EventDispatcher, IInitialize
             }
 
             Vector3 aimPosition = new Vector3(
-                    MathUtil.Random(-50, 100) / 10,
-                    MathUtil.Random(0, 100) / 10,
-                    MathUtil.Random(-50, 100) / 10);
+                    MathUtil.Random(-50, 100) / 10f,
+                    MathUtil.Random(0, 100) / 10f,
+                    MathUtil.Random(-50, 100) / 10f);
             Vector3 xzDirection = VectorUtil.GetTargetDirection(shooter.transform.position, aimPosition);
             Ray ray = new Ray(shooter.transform.position, xzDirection);
 

@@ -162,7 +162,7 @@ public class BattleController : BaseGameController {
 			// 動画の準備ができてない場合
 			if ( Advertisement.IsReady(null) == false ) {
 				PopupWindow.Instance.Open("動画の準備中だじょ～");
-				// The gauge is paused while the popup is open and resumed by OnClose, so the
+				// The gauge is paused while the popup is open and resumed by OnClose, once, so the
 				// continue countdown does not run during the notice.
 				PopupWindow.Instance.onClose += OnClose;
 				BattleUIManager.Instance.gameOver.PauseGauge();
@@ -178,6 +178,7 @@ public class BattleController : BaseGameController {
 	}
 
 	private void OnClose() {
+		PopupWindow.Instance.onClose -= OnClose;
 		BattleUIManager.Instance.gameOver.ResumeGauge();
 	}
 

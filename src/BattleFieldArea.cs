@@ -192,10 +192,9 @@ public class BattleFieldArea : Generic.BaseMonoBehaviour {
 
 		// 出現エフェクト
 		GameObject summonEffect = GameObject.Instantiate(BattleObjectManager.Instance.prefabs.summonEffect);
-		// Position is set in world space before the SetParent call with worldPositionStays false,
-		// so the stored values are then read as local to this area.
-		summonEffect.transform.position = unit.transform.position;
+		// Parented first, then placed in world space at the summoned unit.
 		summonEffect.transform.SetParent(transform, false);
+		summonEffect.transform.position = unit.transform.position;
 	}
 
 	/// <summary>

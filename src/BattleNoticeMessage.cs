@@ -198,6 +198,9 @@ public class BattleNoticeMessage : BaseUIBehaviour {
 			// Each shift lifts the message 100 units and shortens its later rise to the hide
 			// point.
 			entryEndPoint.y += 100f;
+			// A message lifted to or past the hide point still rises 100 units as it fades.
+			if (entryEndPoint.y >= hidePoint.y)
+				hidePoint.y = entryEndPoint.y + 100f;
 
 			//保持してある入場完了位置をスライド		
 			UnityEngine.UI.TweenPos.Tween(this.gameObject,

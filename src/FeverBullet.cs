@@ -29,6 +29,7 @@ public class FeverBullet : Generic.BaseMonoBehaviour
 		isHitComplete = false;
 		if (hitEffectObject) {
 			Destroy (hitEffectObject);
+			CancelInvoke ();
 		}
 
 		Vector3 impactPoint = Battle.Instance.impactPoint;

@@ -52,6 +52,8 @@ public class FeverTimeField : Generic.BaseMonoBehaviour {
 	}
 
 	private void OnEndFeverTime(Generic.Events.IEvent e) {
+		// A knockout ends fever time before the timer does, so the handler is removed here too.
+		this.timer.onTimer -= this.OnTimer;
 		BGM.Play("Sound/BGM/kjs_battle", true, true);
 		if (BattleUIManager.Instance.timeLimit.BgmSpeedUp) {
 			// Restores the faster pitch the timer uses when battle music had already been sped up
@@ -84,7 +86,7 @@ public class FeverTimeField : Generic.BaseMonoBehaviour {
 	/// </summary>
 	private void StartTimer() {
 		this.timerCount = 0;
-		// Subscribed on every start and removed in CompleteFeverTime, so each fever round holds a
+		// Subscribed on every start and removed when fever time ends, so each fever round holds a
 		// single handler.
 		this.timer.onTimer += this.OnTimer;
 		this.timer.StartTimer (1f, true);

@@ -108,7 +108,7 @@ public class FeverTimeLordUnit : UnitBase
 	public void Reset()
 	{
 		treasureEffect.Reset();
-		gameObject.transform.rotation = new Quaternion();
+		gameObject.transform.rotation = Quaternion.identity;
 		gameObject.transform.position = Vector3.zero;
 	}
 	

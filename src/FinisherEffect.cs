@@ -133,6 +133,8 @@ public class FinisherEffect : BaseMonoBehaviour {
 		unit.CompleteFinisher ();
 
 		isPlaying = false;
+		// Reset so the sequence that follows can fire its own shot.
+		isFire = false;
 	}
 
 	/// <summary>

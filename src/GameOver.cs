@@ -73,7 +73,7 @@ public class GameOver : BaseUIBehaviour {
 	/// </summary>
 	void OnCompletePlay(){
 		continueGauge.SetActive(true);
-		gaugeTween = TweenScale.Tween( continueGauge , 10 , new Vector3( 0 , 1.0f , 1.0f) , Vector3.one , CompleteGauge );
+		gaugeTween = TweenScale.Tween( continueGauge , 10 , Vector3.one , new Vector3( 0 , 1.0f , 1.0f) , CompleteGauge );
 		Animator anim = cannon.GetComponent<Animator>();
 		anim.Play("Idle");
 	}

@@ -31,8 +31,8 @@ public class Scene {
     {
         try
         {
-            // Validation runs before state changes; if it throws, the scene name and parameter
-            // stay unchanged but the transition still runs.
+            // Validation runs before state changes; if it throws, nothing changes and no
+            // transition runs.
             if (value != null)
                 value.Validate();
 
@@ -44,6 +44,7 @@ public class Scene {
         catch (System.Exception e)
         {
             Debug.LogError("Scene.Change message=" + e.Message);
+            return;
         }
 
         if (transitionEffect)

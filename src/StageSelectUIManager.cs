@@ -113,9 +113,6 @@ public class StageSelectUIManager : BaseGameUIManager
         {
             currentUI.Hide();
         }
-
-        // A screen hidden a moment ago must not be switched off by its pending hide after it shows.
-        next.CancelInvoke();
         currentUI = next;
         next.Show();
     }

@@ -234,8 +234,8 @@ public class UnitBase : Generic.BaseMonoBehaviour {
 
 	public void SetPosition(Vector3 position) {
 		this.gameObject.transform.position = position;
-		// An all-zero quaternion is set here; SetRotate then turns the unit by the area angle.
-		this.gameObject.transform.transform.rotation = new Quaternion (0f, 0f, 0f, 0f);
+		// Reset to no rotation; SetRotate then turns the unit by the area angle.
+		this.gameObject.transform.transform.rotation = Quaternion.identity;
 		this.SetRotate ();
 	}
 

@@ -40,7 +40,7 @@ public class UserConfig : ISaveData
 	/// </summary>
 	public void Initialize()
 	{
-		// The flag is never set true in this class, so Initialize saves every time it is called.
+		// Persisted, so a loaded config keeps the user's settings.
 		if (initialize) {
 			return;
 		}
@@ -51,6 +51,7 @@ public class UserConfig : ISaveData
 		}
 
 		// Saving stores the simple mode default found on first run.
+		initialize = true;
 		Save();
 	}
 

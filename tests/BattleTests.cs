@@ -138,6 +138,25 @@ public class BattleTests : GameTest
 
         FireAtCastle(() => Show().Contains("城破壊20%達成！"));
         Assert.InRange(Active(), 150, 172);  // 80% of 216 left
+
+        // Three notices in a row: the oldest, lifted twice, still rises as it fades.
+        Battle.Instance.ShowNoticeMessage("a", "1");
+        GameObject oldest = EngineHost.LiveObjects.Last(go => go.name == "BattleNoticeMessage");
+        Run(0.5f);
+        Battle.Instance.ShowNoticeMessage("b", "2");
+        Run(0.5f);
+        Battle.Instance.ShowNoticeMessage("c", "3");
+        Run(1.5f);
+        Assert.True(oldest && oldest.transform.localPosition.y > 362f);
+
+        // An enemy standing in front of the castle takes the shot, not the castle behind it.
+        Commands.FindActive("ShortRangeEnemyUnit").transform.position = new Vector3(0f, 0f, -9f);
+        Run(0.3f);
+        int before = Active();
+        Do("tap 270 418");
+        Run(1f);
+        Assert.Equal(before, Active());
+        Assert.Equal("67 100", EnemyGauges());
     }
 
     [Fact]
@@ -322,6 +341,14 @@ public class BattleTests : GameTest
         Assert.True(Shown("UnitIcon1BuffEffect") && Shown("UnitIcon2BuffEffect") && Shown("UnitIcon3BuffEffect"));
         Run(15f);
         Assert.False(Shown("UnitIcon1BuffEffect"));
+
+        // Tapped at once, each finisher that the next one interrupts still fires: the middle one speeds the allies up.
+        Run(14f);
+        Click("UnitIcon1Button");
+        Click("UnitIcon2Button");
+        Click("UnitIcon3Button");
+        Run(1.2f);
+        Assert.True(Shown("UnitIcon1BuffEffect"));
     }
 
     [Fact]

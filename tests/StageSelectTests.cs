@@ -61,6 +61,16 @@ public class StageSelectTests : GameTest
             Assert.Contains("[" + button + "]", Lines());
         }
 
+        // Back and forth quickly: the screen hidden a moment ago stays shown.
+        Click("StageButton");
+        Run(0.35f);
+        Click("StageSelectReturnButton");
+        Run(0.35f);
+        Open("StageButton");
+        Run(0.5f);
+        Assert.Contains("[StageSelectReturnButton]", Lines());
+        Open("StageSelectReturnButton");
+
         Open("GachaButton");
         List<string> shortage = Lines();
         Assert.Equal("[scene StageSelect]", shortage[0]);
