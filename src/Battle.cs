@@ -389,7 +389,7 @@ public class Battle : EventDispatcher, IInitialize
             }
         }
 
-        this.DispatchEvent(new BattleEvent("fire", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.FIRE, 0));
     }
 
     /// <summary>
@@ -402,7 +402,7 @@ public class Battle : EventDispatcher, IInitialize
         // ダメージによる色変更
         castle.UpdateHitPoint();
 
-        this.DispatchEvent(new BattleEvent("update_castle_hp", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.UPDATE_CASTLE_HP, 0));
 
         // GameClear returns early on repeat calls, so every further hit below the threshold is
         // harmless.
@@ -451,7 +451,7 @@ public class Battle : EventDispatcher, IInitialize
         userData.coin += this.coin;
         userData.Save();
 
-        this.DispatchEvent(new BattleEvent("start_game_clear_effect", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.START_GAME_CLEAR_EFFECT, 0));
     }
 
     /// <summary>
@@ -640,7 +640,7 @@ public class Battle : EventDispatcher, IInitialize
         // The unit is registered before the event, so summon listeners can look it up by id.
         BattleUnitManager.Instance.AddAllyUnit(ally);
 
-        this.DispatchEvent(new BattleEvent("summon", unitId));
+        this.DispatchEvent(new BattleEvent(BattleEvent.SUMMON, unitId));
     }
 
     /// <summary>
@@ -706,7 +706,7 @@ public class Battle : EventDispatcher, IInitialize
 
         if (receiver.IsDead())
         {
-            this.DispatchEvent(new BattleEvent("dead_ally_unit", receiver.UnitId));
+            this.DispatchEvent(new BattleEvent(BattleEvent.DEAD_ALLY_UNIT, receiver.UnitId));
         }
     }
 
@@ -730,7 +730,7 @@ public class Battle : EventDispatcher, IInitialize
 
         receiver.Damage(1);
 
-        this.DispatchEvent(new BattleEvent("damage_player", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.DAMAGE_PLAYER, 0));
     }
 
     /// <summary>
@@ -746,7 +746,7 @@ public class Battle : EventDispatcher, IInitialize
             return;
         }
 
-        this.DispatchEvent(new BattleEvent("fire_finisher", unitId));
+        this.DispatchEvent(new BattleEvent(BattleEvent.FIRE_FINISHER, unitId));
     }
 
     /// <summary>
@@ -770,12 +770,12 @@ public class Battle : EventDispatcher, IInitialize
         if (left)
         {
             unit.Area = BattleFieldAreaType.GetLeftArea(unit.Area);
-            this.DispatchEvent(new BattleEvent("move_left", 0));
+            this.DispatchEvent(new BattleEvent(BattleEvent.MOVE_LEFT, 0));
         }
         else
         {
             unit.Area = BattleFieldAreaType.GeRightArea(unit.Area);
-            this.DispatchEvent(new BattleEvent("move_right", 0));
+            this.DispatchEvent(new BattleEvent(BattleEvent.MOVE_RIGHT, 0));
         }
     }
 
@@ -803,7 +803,7 @@ public class Battle : EventDispatcher, IInitialize
         }
 
         this.fever = true;
-        this.DispatchEvent(new BattleEvent("start_fever_effect", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.START_FEVER_EFFECT, 0));
     }
 
     /// <summary>
@@ -811,7 +811,7 @@ public class Battle : EventDispatcher, IInitialize
     /// </summary>
     public void StartFeverTime()
     {
-        this.DispatchEvent(new BattleEvent("start_fever_time", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.START_FEVER_TIME, 0));
     }
 
     /// <summary>
@@ -825,7 +825,7 @@ public class Battle : EventDispatcher, IInitialize
         }
 
         this.fever = false;
-        this.DispatchEvent(new BattleEvent("end_fever_time", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.END_FEVER_TIME, 0));
     }
 
     /// <summary>
@@ -842,7 +842,7 @@ public class Battle : EventDispatcher, IInitialize
         // damage.
         this.timeOver = true;
         this.gemeOver = true;
-        this.DispatchEvent(new BattleEvent("time_over", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.TIME_OVER, 0));
     }
 
     /// <summary>
@@ -857,7 +857,7 @@ public class Battle : EventDispatcher, IInitialize
         }
 
         this.gemeOver = true;
-        this.DispatchEvent(new BattleEvent("die_player", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.DIE_PLAYER, 0));
     }
 
     /// <summary>
@@ -865,7 +865,7 @@ public class Battle : EventDispatcher, IInitialize
     /// </summary>
     public void StartAttackSpeedUp()
     {
-        this.DispatchEvent(new BattleEvent("start_attack_speed_up", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.START_ATTACK_SPEED_UP, 0));
     }
 
     /// <summary>
@@ -878,7 +878,7 @@ public class Battle : EventDispatcher, IInitialize
         this.noticeMessage1 = message1;
         this.noticeMessage2 = message2;
 
-        this.DispatchEvent(new BattleEvent("show_notice", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.SHOW_NOTICE, 0));
     }
 
     bool givingMovieAdvertisementRewawrd;
@@ -920,7 +920,7 @@ public class Battle : EventDispatcher, IInitialize
             return;
         }
 
-        this.DispatchEvent(new BattleEvent("continue", 0));
+        this.DispatchEvent(new BattleEvent(BattleEvent.CONTINUE, 0));
     }
 
 

@@ -62,11 +62,11 @@ public class BattleUIManager : MonoBehaviourEventDispatcher , IInitialize {
 		feverBackground.SetActive(false);
 		
 		// Battle.Instance must already exist when this Awake runs, or these subscriptions fail.
-		Battle.Instance.AddListener("start_fever_effect" , OnStartFeverEffect );
-		Battle.Instance.AddListener("end_fever_time" , OnEndFeverTime );
-		Battle.Instance.AddListener("time_over" , OnGameOver );
-		Battle.Instance.AddListener("die_player" , OnGameOver );
-		Battle.Instance.AddListener("start_game_clear_effect" , OnGameClearEffect );
+		Battle.Instance.AddListener(BattleEvent.START_FEVER_EFFECT , OnStartFeverEffect );
+		Battle.Instance.AddListener(BattleEvent.END_FEVER_TIME , OnEndFeverTime );
+		Battle.Instance.AddListener(BattleEvent.TIME_OVER , OnGameOver );
+		Battle.Instance.AddListener(BattleEvent.DIE_PLAYER , OnGameOver );
+		Battle.Instance.AddListener(BattleEvent.START_GAME_CLEAR_EFFECT , OnGameClearEffect );
 	}
 
 	public override void Initialize(){

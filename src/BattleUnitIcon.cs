@@ -108,9 +108,9 @@ public class BattleUnitIcon : BaseUIBehaviour {
 
 		finisherGaugeMaxIcon.enabled = false;
 		state = IconState.Wait;
-		Battle.Instance.AddListener("summon" , OnSummon );
-		Battle.Instance.AddListener("dead_ally_unit" , OnDeadAllyUnit );
-		Battle.Instance.AddListener("start_attack_speed_up" , OnStartAttackSpeedUp );
+		Battle.Instance.AddListener(BattleEvent.SUMMON , OnSummon );
+		Battle.Instance.AddListener(BattleEvent.DEAD_ALLY_UNIT , OnDeadAllyUnit );
+		Battle.Instance.AddListener(BattleEvent.START_ATTACK_SPEED_UP , OnStartAttackSpeedUp );
 	}
 
 	void OnStartAttackSpeedUp( IEvent e ){

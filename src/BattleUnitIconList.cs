@@ -15,8 +15,8 @@ public class BattleUnitIconList : BaseMonoBehaviour {
 	protected override void OnAwake(){
 		base.OnAwake();
 		BattleUIManager.Instance.unitIconList = this;
-		Battle.Instance.AddListener("start_fever_time" , OnStartFeverTime );
-		Battle.Instance.AddListener("end_fever_time" , OnEndFeverTime );
+		Battle.Instance.AddListener(BattleEvent.START_FEVER_TIME , OnStartFeverTime );
+		Battle.Instance.AddListener(BattleEvent.END_FEVER_TIME , OnEndFeverTime );
 	}
 
 	public override void Initialize(){

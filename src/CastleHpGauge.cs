@@ -12,7 +12,7 @@ public class CastleHpGauge : GaugeBase {
 	protected override void OnAwake(){
 		base.OnAwake();
 		energyBar = base.GetComponent<EnergyBar>();
-		Battle.Instance.AddListener("update_castle_hp" , OnUpdateCastleHp );
+		Battle.Instance.AddListener(BattleEvent.UPDATE_CASTLE_HP , OnUpdateCastleHp );
 	}
 	
 	void OnUpdateCastleHp( IEvent e ){

@@ -5,7 +5,7 @@ using Generic.UI;
 public class CastleHpPercentage : BaseTextBehaviour {
 
 	void Start() {
-		Battle.Instance.AddListener("update_castle_hp" , OnUpdateCastleHp );
+		Battle.Instance.AddListener(BattleEvent.UPDATE_CASTLE_HP , OnUpdateCastleHp );
 	}
 
 	void OnUpdateCastleHp( IEvent e ){

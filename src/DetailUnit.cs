@@ -12,7 +12,7 @@ public class DetailUnit : BaseMonoBehaviour
   {
     base.OnAwake();
     StageSelectUIManager.Instance.detailUnit = this;
-    StageSelect.Instance.AddListener( "show_detail", OnShowUnitDetail );
+    StageSelect.Instance.AddListener( StageSelectEvent.SHOW_DETAIL, OnShowUnitDetail );
   }
 
   public void OnShowUnitDetail( IEvent e )

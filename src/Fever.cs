@@ -24,7 +24,7 @@ public class Fever : BaseUIBehaviour
 		Hide();
 
 		BattleUIManager.Instance.fever = this;
-		Battle.Instance.AddListener("start_fever_effect", OnStartFeverEffect);
+		Battle.Instance.AddListener(BattleEvent.START_FEVER_EFFECT, OnStartFeverEffect);
 	}
 	
 	public void Load(int unitId)

@@ -17,7 +17,7 @@ public class FeverTimeCountDown : BaseMonoBehaviour
 		Hide();
 		
 		// Registered on Battle, so the end event hides this countdown no matter who showed it.
-		Battle.Instance.AddListener("end_fever_time", OnEndFeverTime);
+		Battle.Instance.AddListener(BattleEvent.END_FEVER_TIME, OnEndFeverTime);
 	}
 	
 	private void OnEndFeverTime(IEvent e)

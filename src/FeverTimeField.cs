@@ -45,10 +45,10 @@ public class FeverTimeField : Generic.BaseMonoBehaviour {
 		BattleObjectManager.Instance.feverTimeField = this;
 
 		// フィーバータイムフィールド開始イベント
-		Battle.Instance.AddListener ("start_fever_time", OnStartFeverTime);
+		Battle.Instance.AddListener (BattleEvent.START_FEVER_TIME, OnStartFeverTime);
 
 		// フィーバータイム終了イベント
-		Battle.Instance.AddListener ("end_fever_time", OnEndFeverTime);
+		Battle.Instance.AddListener (BattleEvent.END_FEVER_TIME, OnEndFeverTime);
 	}
 
 	private void OnEndFeverTime(Generic.Events.IEvent e) {

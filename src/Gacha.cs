@@ -90,7 +90,7 @@ public class Gacha : EventDispatcher, IInitialize {
         userData.coin -= 300;
         userData.Save();
 
-        DispatchEvent(new GachaEvent("play"));
+        DispatchEvent(new GachaEvent(GachaEvent.PLAY));
         return true;
     }
 

@@ -18,7 +18,7 @@ public class GameClear : BaseUIBehaviour
 		BattleUIManager.Instance.gameClear = this;
 		Hide();
 		
-		Battle.Instance.AddListener("start_game_clear_effect", OnGameClearEffect);
+		Battle.Instance.AddListener(BattleEvent.START_GAME_CLEAR_EFFECT, OnGameClearEffect);
 	}
 	
 	private void OnGameClearEffect(IEvent e)

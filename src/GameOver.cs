@@ -33,8 +33,8 @@ public class GameOver : BaseUIBehaviour {
 		animator = GetComponent<Animator>();
 		coinEffect = CoinObject.GetComponent<TextCountUpEffect>();
 		BattleUIManager.Instance.gameOver = this;
-		Battle.Instance.AddListener("continue" , OnContinue );
-		Battle.Instance.AddListener("time_over" , OnTimeOver );
+		Battle.Instance.AddListener(BattleEvent.CONTINUE , OnContinue );
+		Battle.Instance.AddListener(BattleEvent.TIME_OVER , OnTimeOver );
 	}
 
 	public void OnTimeOver( IEvent e ){

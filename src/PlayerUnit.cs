@@ -31,7 +31,7 @@ public class PlayerUnit : UnitBase
 		
 		BattleUnitManager.Instance.PlayerUnit = this;
 		
-		Battle.Instance.AddListener("fire",new EventListener(OnFire));
+		Battle.Instance.AddListener(BattleEvent.FIRE,new EventListener(OnFire));
 	}
 	
 	public override void Initialize ()

@@ -80,14 +80,14 @@ public class StageSelect : EventDispatcher, IInitialize
     if( isSetMember )
     {
       // Dispatched only when Party accepted the change.
-      DispatchEvent( new StageSelectEvent( "set_party_member", selectUnitId, slotNumber ) );
+      DispatchEvent( new StageSelectEvent( StageSelectEvent.SET_PARTY_MEMBER, selectUnitId, slotNumber ) );
     }
     return isSetMember;
   }
 
   public void ShowUnitDetail( int unitId )
   {
-    DispatchEvent( new StageSelectEvent( "show_detail", unitId, 0 ) );
+    DispatchEvent( new StageSelectEvent( StageSelectEvent.SHOW_DETAIL, unitId, 0 ) );
   }
 
   public List<MasterStageDto> GetStageData()

@@ -36,8 +36,8 @@ public class TimeLimit : BaseTextBehaviour {
 		BattleUIManager.Instance.timeLimit = this;
 		// Stays hidden until Show is called.
 		Hide ();
-		Battle.Instance.AddListener ("start_fever_time", OnStartFeverTime);
-		Battle.Instance.AddListener ("end_fever_time", OnEndFeverTime);
+		Battle.Instance.AddListener (BattleEvent.START_FEVER_TIME, OnStartFeverTime);
+		Battle.Instance.AddListener (BattleEvent.END_FEVER_TIME, OnEndFeverTime);
 	}
 
 	public override void Initialize ()

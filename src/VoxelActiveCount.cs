@@ -15,7 +15,7 @@ public class VoxelActiveCount : BaseTextBehaviour
 	{
 		BattleUIManager.Instance.VoxelActiveCount = this;
 		// Registers for castle HP changes so the text refreshes without polling.
-		Battle.Instance.AddListener("update_castle_hp",new EventListener(OnUpdateCastleHp));
+		Battle.Instance.AddListener(BattleEvent.UPDATE_CASTLE_HP,new EventListener(OnUpdateCastleHp));
 		UpdateValue();
 	}
 	
