@@ -57,7 +57,7 @@ public class AllyUnit : UnitBase
 	
 	void LoadFinisher(MasterUnitDto dto)
 	{
-		string path = "Prefabs/Finisher/" + finisherName;
+		string path = ResourcePath.FINISHER_PREFAB + finisherName;
 		GameObject prefab = Resources.Load(path) as GameObject;
 		// A missing finisher prefab leaves prefab null here, and the instantiate fails.
 		finisherObject = (GameObject)GameObject.Instantiate(prefab);
@@ -71,7 +71,7 @@ public class AllyUnit : UnitBase
 	
 	public static GameObject GetVoxelPrefab(string prefabName)
 	{	
-		var path = "Vox/Unit/" + prefabName;
+		var path = ResourcePath.VOXEL_PREFAB_UNIT + prefabName;
 	    GameObject prefab = Resources.Load(path) as GameObject;
 		return prefab;
 	}
@@ -104,7 +104,7 @@ public class AllyUnit : UnitBase
 	{
 		base.Die ();
 		// Voice clip name pads the id to two digits, so unit 7 plays dead_07.
-		Voice.Play(string.Format("Sound/Voice/dead_{0:D2}",UnitId));
+		Voice.Play(string.Format(SoundPath.VOICE_DEAD,UnitId));
 		BattleUnitManager.Instance.RemoveAllyUnit(this);
 		GameObject.Destroy(gameObject);
 	}

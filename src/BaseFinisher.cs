@@ -115,7 +115,7 @@ public class BaseFinisher : Generic.BaseMonoBehaviour {
 		}
 
 		// エフェクト（SE）
-		SE.Play("Sound/SE/kjs_entire_attack", true);
+		SE.Play(SoundPath.SE_ENTIRE_ATTACK, true);
 	}
 
 	/// <summary>
@@ -126,7 +126,7 @@ public class BaseFinisher : Generic.BaseMonoBehaviour {
 		BattleUnitManager.Instance.PlayerUnit.RecoveryHitPoint ((int)this.dto.finisherEffectValue);
 
 		// エフェクト（SE）
-		SE.Play("Sound/SE/kjs_heal", true);
+		SE.Play(SoundPath.SE_HEAL, true);
 	}
 
 	/// <summary>
@@ -137,6 +137,6 @@ public class BaseFinisher : Generic.BaseMonoBehaviour {
 		Battle.Instance.StartAttackSpeedUp();
 		
 		// エフェクト（SE）
-		SE.Play("Sound/SE/kjs_buff", true);
+		SE.Play(SoundPath.SE_BUFF, true);
 	}
 }

@@ -49,7 +49,7 @@ public class BattleController : BaseGameController {
 	// Use this for initialization
 	private void Start () {
 		// ゲーム開始音
-		Jingle.Play("Sound/JINGLE/kjs_gamestart");
+		Jingle.Play(SoundPath.JINGLE_GAME_START);
 		// initialize
 		BattleUnitManager.Instance.PlayerUnit.Initialize();
 		BattleUIManager.Instance.unitIconList.Initialize();
@@ -75,7 +75,7 @@ public class BattleController : BaseGameController {
 		// ready
 		BattleUIManager.Instance.readyGo.Play();
 		// バトルBGM
-		BGM.Play("Sound/BGM/kjs_battle", false, true);
+		BGM.Play(SoundPath.BGM_BATTLE, false, true);
 	}
 
 	// 画面タップイベント
@@ -127,7 +127,7 @@ public class BattleController : BaseGameController {
 	}
 
 	public void OnClickResultHomeButton() {
-		SE.Play("Sound/SE/kjs_decision", true);
+		SE.Play(SoundPath.SE_DECISION, true);
 		Scene.Change("StageSelect", null);
 	}
 
@@ -149,14 +149,14 @@ public class BattleController : BaseGameController {
 		// ポップアップにコイン加算を表示
 		string message = string.Format("動画を見てくれてありがとう\nコインを{0}ゲットだじょ～！！", 100);
 		PopupWindow.Instance.Open(message);
-		SE.Play("Sound/SE/kjs_getcoin", true);
+		SE.Play(SoundPath.SE_GET_COIN, true);
 	}
 
 	public void OnClickGameOverYesButton() {
 		// stop
 		Jingle.Stop();
 		// SE
-		SE.Play("Sound/SE/kjs_decision", true);
+		SE.Play(SoundPath.SE_DECISION, true);
 		// コンティニューならば
 		if ( BattleUIManager.Instance.gameOver.Continuation) {
 			// 動画の準備ができてない場合
@@ -186,12 +186,12 @@ public class BattleController : BaseGameController {
 		// The battle only continues when the ad was watched to the end.
 		if ( movieFinished == false ) return;
 		Battle.Instance.Continue();
-		SE.Play("Sound/SE/kjs_heal", true);
+		SE.Play(SoundPath.SE_HEAL, true);
 	}
 	
 	public void OnClickGameOverNoButton() {
 		// SE
-		SE.Play("Sound/SE/kjs_cancel", true);
+		SE.Play(SoundPath.SE_CANCEL, true);
 		// コンティニューか通常のゲームオーバーか
 		if ( BattleUIManager.Instance.gameOver.Continuation ){
 			Battle.Instance.GameOver();
@@ -203,7 +203,7 @@ public class BattleController : BaseGameController {
 
 	public void OnClickGameOverOkButton() {
 		// SE
-		SE.Play("Sound/SE/kjs_decision", true);
+		SE.Play(SoundPath.SE_DECISION, true);
 		Scene.Change("StageSelect", null);
 	}
 

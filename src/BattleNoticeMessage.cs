@@ -85,7 +85,7 @@ public class BattleNoticeMessage : BaseUIBehaviour {
 		distance		= hidePoint.y - entryEndPoint.y;
 
 		//サウンド
-		SE.Play ("Sound/SE/kjs_information",true);
+		SE.Play (SoundPath.SE_INFOMATION,true);
 
 		tweenPos = UnityEngine.UI.TweenPos.Tween(this.gameObject,
 			0.4f,

@@ -60,7 +60,7 @@ public class BattleResult : BaseUIBehaviour {
 		gameObject.SetActive (true);
 
 		//ゲーム結果はBGM変更
-		BGM.Play("Sound/BGM/kjs_result",true,true);
+		BGM.Play(SoundPath.BGM_RESULT,true,true);
 
 		//現在のスコアで更新
 		score = new BattleScore ();

@@ -77,7 +77,7 @@ public class BattleUnitIcon : BaseUIBehaviour {
 			gaugeTime = 30;
 			finisherGaugeMaxIcon.enabled = true;
 			state = IconState.FinisherWait;
-			SE.Play("Sound/SE/kjs_charge",true);
+			SE.Play(SoundPath.SE_CHARGE,true);
 		}
 		// Normalised to 0..1 for the slider, e.g. 15 s gives 0.5.
 		SetFinisherGaugeValue(gaugeTime/30 );
@@ -165,8 +165,8 @@ public class BattleUnitIcon : BaseUIBehaviour {
 			SetFinisherGaugeValue(0);
 			hitPointGauge.SetValue(1.0f);
 			Battle.Instance.Summon(unitId);
-			SE.Play("Sound/SE/kjs_summon",true);
-			Voice.Play( string.Format("Sound/Voice/summon_{0:D2}", unitId) , true );
+			SE.Play(SoundPath.SE_SUMMON,true);
+			Voice.Play( string.Format(SoundPath.VOICE_SUMMON, unitId) , true );
 		}
 		else if( state == IconState.FinisherWait ){
 			state = IconState.Charge;
@@ -174,8 +174,8 @@ public class BattleUnitIcon : BaseUIBehaviour {
 			gaugeTime = 0;
 			SetFinisherGaugeValue(0);
 			Battle.Instance.FireFinisher(unitId);
-			Voice.Play( string.Format("Sound/Voice/finisher_{0:D2}", unitId) , true );
-			SE.Play("Sound/SE/kjs_finisher_move",true);
+			Voice.Play( string.Format(SoundPath.VOICE_FINISHER, unitId) , true );
+			SE.Play(SoundPath.SE_FINISHER_MOVE,true);
 		}
 	}
 }

@@ -47,7 +47,7 @@ public class Castle : Generic.BaseMonoBehaviour {
 		if (this.castleObject == null) {
 			// The castle is built from the current stage's prefab only when no object was assigned
 			// in the scene.
-			string prefab = "Vox/Castle/" + Battle.Instance.Stage.CastlePrefab;
+			string prefab = ResourcePath.VOXEL_PREFAB_CASTLE + Battle.Instance.Stage.CastlePrefab;
 			GameObject prefabObj = Resources.Load(prefab) as GameObject;
 			this.castleObject = GameObject.Instantiate(prefabObj) as GameObject;
 			this.castleObject.name = prefabObj.name;
@@ -79,7 +79,7 @@ public class Castle : Generic.BaseMonoBehaviour {
 		
 		// 破損SE
 		if (beforeHp > hitPoint) {
-			SE.Play("Sound/SE/kjs_hit_castle", true);
+			SE.Play(SoundPath.SE_HIT_CASTLE, true);
 		}
 		
 		// 破損のパーセンテージ

@@ -126,7 +126,7 @@ public class CreditPopup : Generic.UI.BaseUIBehaviour
     /// </summary>
     public void OnClickCloseButton()
     {
-        SE.Play("Sound/SE/kjs_cancel");
+        SE.Play(SoundPath.SE_CANCEL);
         Hide();
     }
 }

@@ -101,7 +101,7 @@ public class EnemyUnit : UnitBase
 			prefabName = dto.unitPrefab;
 		}
 
-		string path = "Vox/Enemy/"+prefabName;
+		string path = ResourcePath.VOXEL_PREFAB_ENEMY+prefabName;
 	    GameObject prefab = Resources.Load(path) as GameObject;
 		
 		CreateUnitObejct(prefab,"EnemyUnit");
@@ -127,11 +127,11 @@ public class EnemyUnit : UnitBase
 		// respawn are skipped.
 		if(IsFamale())
 		{			
-			Voice.Play("Sound/Voice/dead_enemyF");
+			Voice.Play(SoundPath.VOICE_ENEMY_FAMALE_DEAD);
 		}
 		else
 		{
-			Voice.Play("Sound/Voice/dead_enemyM");
+			Voice.Play(SoundPath.VOICE_ENEMY_MALE_DEAD);
 		}
 		
 		if(state == UnitState.Dead)
@@ -197,7 +197,7 @@ public class EnemyUnit : UnitBase
 		}
 		if(!Battle.Instance.Fever)
 		{
-			SE.Play("Sound/SE/kjs_advent");
+			SE.Play(SoundPath.SE_ADVENT);
 		}
 	}
 	
@@ -254,7 +254,7 @@ public class EnemyUnit : UnitBase
 	public override void Damage (int value)
 	{
 		base.Damage (value);
-		SE.Play("Sound/SE/kjs_hit_enemy");
+		SE.Play(SoundPath.SE_HIT_ENEMY);
 	}
 	
 	void StartStandUpTimer()

@@ -16,7 +16,7 @@ public class EnemyUnitFactory
 		EnemyUnitDao dao = new EnemyUnitDao();
 		MasterEnemyUnitDto dto = dao.Get(stageLayoutDto.unitId);
 		
-		string path = "Prefabs/EnemyUnit/";
+		string path = ResourcePath.ENEMY_UNIT_PREFAB;
 		
 		if(dto.type == 1)
 		{

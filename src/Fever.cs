@@ -31,7 +31,7 @@ public class Fever : BaseUIBehaviour
 	{
 		// e.g. unitId 7 loads "Images/Lord/lord007"; a missing asset loads null and clears the
 		// image.
-		string imagePath = "Images/Lord/" + string.Format("lord{0:D3}", unitId);
+		string imagePath = ResourcePath.IMAGE_LORD + string.Format("lord{0:D3}", unitId);
 		Sprite sprite = Resources.Load<Sprite>(imagePath);
 		lordImage.sprite = sprite;
 	}
@@ -39,7 +39,7 @@ public class Fever : BaseUIBehaviour
 	private void OnStartFeverEffect(IEvent e)
 	{
 		BGM.StopCurrentBGM(false);
-		Jingle.Play("Sound/JINGLE/kjs_feverstart");
+		Jingle.Play(SoundPath.JINGLE_FEVER_START);
 		Play();
 	}
 
@@ -69,6 +69,6 @@ public class Fever : BaseUIBehaviour
 		Hide();
 
 		Battle.Instance.StartFeverTime();
-		BGM.Play("Sound/BGM/kjs_fever", true, true);
+		BGM.Play(SoundPath.BGM_FEVER, true, true);
 	}
 }

@@ -54,7 +54,7 @@ public class FeverTimeField : Generic.BaseMonoBehaviour {
 	private void OnEndFeverTime(Generic.Events.IEvent e) {
 		// A knockout ends fever time before the timer does, so the handler is removed here too.
 		this.timer.onTimer -= this.OnTimer;
-		BGM.Play("Sound/BGM/kjs_battle", true, true);
+		BGM.Play(SoundPath.BGM_BATTLE, true, true);
 		if (BattleUIManager.Instance.timeLimit.BgmSpeedUp) {
 			// Restores the faster pitch the timer uses when battle music had already been sped up
 			// before fever time.
@@ -137,7 +137,7 @@ public class FeverTimeField : Generic.BaseMonoBehaviour {
 		int setUnitCount = 0;
 
 		foreach(KeyValuePair<int, MasterUnitDto> pairUnits in dic) {
-			string prefab = "Vox/Unit/" + pairUnits.Value.unitPrefab;
+			string prefab = ResourcePath.VOXEL_PREFAB_UNIT + pairUnits.Value.unitPrefab;
 			GameObject prefabObj = Resources.Load(prefab) as GameObject;
 			GameObject instance = GameObject.Instantiate(prefabObj);
 			instance.tag = "Unit";

@@ -82,20 +82,20 @@ public class FeverTimeLordUnit : UnitBase
 		velocity2.z = MathUtil.Random(-10,20);
 		
 		rigidbodyComponent.velocity = velocity2;
-		SE.Play("Sound/SE/kjs_fever_hit");
+		SE.Play(SoundPath.SE_FEVER_HIT);
 		
 	}
 	
 	protected override void Die ()
 	{
-		Voice.Play("Sound/Voice/dead_enemyL");
+		Voice.Play(SoundPath.VOICE_LOAD_DEAD);
 		
 		base.Die();
 		// Marks the lord as down before the fever ends so the normal lord will not reappear.
 		Battle.Instance.IsLordDown = true;
 		
 		BattleUIManager.Instance.knockout.Play();
-		SE.Play("Sound/SE/kjs_knockout");
+		SE.Play(SoundPath.SE_KNOCKOUT);
 		Battle.Instance.EndFeverTime();
 	}
 	

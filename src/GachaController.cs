@@ -49,7 +49,7 @@ public class GachaController : BaseGameController
         TransitionEffect transition = Scene.transitionEffect;
         transition.PlayIn();
 
-        BGM.Play("Sound/BGM/kjs_gacha");
+        BGM.Play(SoundPath.BGM_GACHA);
     }
 
     /// <summary>
@@ -74,7 +74,7 @@ public class GachaController : BaseGameController
     /// </summary>
     public void OnClickReturnButton()
     {
-        SE.Play("Sound/SE/kjs_cancel");
+        SE.Play(SoundPath.SE_CANCEL);
 
         Scene.Change("StageSelect");
     }
@@ -102,7 +102,7 @@ public class GachaController : BaseGameController
     /// </summary>
     public void OnClickResultOkButton()
     {
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
 
         UserData userData = SaveDataManager.Instance.Load<UserData>();
         // 300 is the roll price shown by GachaAmount; below it no further roll is possible, so the

@@ -56,7 +56,7 @@ public class GachaUI : Generic.BaseMonoBehaviour
 
         playing = true;
         Play();
-        SE.Play("Sound/SE/kjs_gacha_start");
+        SE.Play(SoundPath.SE_GACHA_START);
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ public class GachaUI : Generic.BaseMonoBehaviour
     public void OnCompletePlay()
     {
         playing = false;
-        Jingle.Play("Sound/JINGLE/kjs_gacha_result");
+        Jingle.Play(SoundPath.JINGLE_GACHA_RESULT);
         PlayVoice();
     }
 
@@ -84,7 +84,7 @@ public class GachaUI : Generic.BaseMonoBehaviour
     {
         int unitId = Gacha.Instance.resultUnit.id;
         // D2 pads the unit id to two digits, e.g. id 3 gives summon_03.
-        Voice.Play(string.Format("Sound/Voice/summon_{0:D2}", unitId), true);
+        Voice.Play(string.Format(SoundPath.VOICE_SUMMON, unitId), true);
     }
 
     /// <summary>
@@ -94,7 +94,7 @@ public class GachaUI : Generic.BaseMonoBehaviour
     {
         // Returns to the idle loop and restarts the screen music after a result is confirmed.
         animator.Play(ANIMATION_NAME_IDLE);
-        BGM.Play("Sound/BGM/kjs_gacha");
+        BGM.Play(SoundPath.BGM_GACHA);
     }
 
     /// <summary>

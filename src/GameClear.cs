@@ -41,7 +41,7 @@ public class GameClear : BaseUIBehaviour
 		// Reset so every Play can show the result once again.
 		complete = false;
 		
-		Jingle.Play("Sound/JINGLE/kjs_gameclear");
+		Jingle.Play(SoundPath.JINGLE_GAME_CLEAR);
 		BattleObjectManager.Instance.fireworks.Play();
 		
 		Show();

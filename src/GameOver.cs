@@ -51,7 +51,7 @@ public class GameOver : BaseUIBehaviour {
 	public void PlayGameOver(){
 		continuation = false;
 		Battle.Instance.GameOver();
-		Jingle.Play("Sound/JINGLE/kjs_gameover");
+		Jingle.Play(SoundPath.JINGLE_GAME_OVER);
 		animator.Play(ANIMATION_GAME_OVER );
 		Invoke("StartCoinEffect",1.2f);
 	}
@@ -62,7 +62,7 @@ public class GameOver : BaseUIBehaviour {
 	/// </summary>
 	public void PlayContinuationGameOver(){
 		continuation = true;
-		Jingle.Play("Sound/JINGLE/kjs_gameover");
+		Jingle.Play(SoundPath.JINGLE_GAME_OVER);
 		animator.Play(ANIMATION_ONTINUATION_GAME_OVER );
 	}
 

@@ -73,7 +73,7 @@ public class HowToPlayUI : BaseStageSelectUI
     /// </summary>
     public void OnClickLeftButton()
     {
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
         // The sound plays even when the click is ignored during a scroll.
         if (animationPlaying)
         {
@@ -88,7 +88,7 @@ public class HowToPlayUI : BaseStageSelectUI
     /// </summary>
     public void OnClickRightButton()
     {
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
         if (animationPlaying)
         {
             return;
@@ -107,7 +107,7 @@ public class HowToPlayUI : BaseStageSelectUI
             return;
         }
 
-        SE.Play("Sound/SE/kjs_cancel");
+        SE.Play(SoundPath.SE_CANCEL);
 
         // 見本イメージを差し替え
         Image image = pageImages[page - 1];

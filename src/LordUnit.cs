@@ -96,7 +96,7 @@ public class LordUnit : UnitBase
 			prefabName = dto.unitPrefab;
 		}
 
-		string path = "Vox/Lord/"+prefabName;
+		string path = ResourcePath.VOXEL_PREFAB_LORD+prefabName;
 	    GameObject prefab = Resources.Load(path) as GameObject;
 
 		CreateUnitObejct(prefab,"EnemyUnit");
@@ -125,7 +125,7 @@ public class LordUnit : UnitBase
 		show = true;
 		gameObject.SetActive(true);
 		ShowHitPointGauge();
-		SE.Play("Sound/SE/kjs_advent");
+		SE.Play(SoundPath.SE_ADVENT);
 	}
 	
 	public void Hide()
@@ -146,7 +146,7 @@ public class LordUnit : UnitBase
 			if(!bullet.used)
 			{
 				OnHitAttack();
-				SE.Play("Sound/SE/kjs_hit_enemy");
+				SE.Play(SoundPath.SE_HIT_ENEMY);
 				bullet.used = true;
 			}
 		}

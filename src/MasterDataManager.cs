@@ -116,7 +116,7 @@ public class MasterDataManager : EventDispatcher, IInitialize
     void LoadStageData()
     {
         stageData = new List<MasterStageDto>();
-        string path = "Data/MasterStage";
+        string path = ResourcePath.MASTER_STAGE;
         MasterStageEntity masterStageEntity = Resources.Load(path) as MasterStageEntity;
         foreach (var model in masterStageEntity.sheets[0].list) {
             MasterStageDto dto = new MasterStageDto();
@@ -131,7 +131,7 @@ public class MasterDataManager : EventDispatcher, IInitialize
     void LoadStageLayoutData()
     {
         stageLayoutData = new List<MasterStageLayoutDto>();
-        string path = "Data/MasterStageLayout";
+        string path = ResourcePath.MASTER_STAGE_LAYOUT;
         MasterStageLayoutEntity masterStageEntity = Resources.Load(path) as MasterStageLayoutEntity;
         foreach (var model in masterStageEntity.sheets[0].list) {
             MasterStageLayoutDto dto = new MasterStageLayoutDto();
@@ -143,7 +143,7 @@ public class MasterDataManager : EventDispatcher, IInitialize
     void LoadUnitData()
     {
         unit = new List<MasterUnitDto>();
-        string path = "Data/MasterUnit";
+        string path = ResourcePath.MASTER_UNIT;
         MasterUnitEntity masterStageEntity = Resources.Load(path) as MasterUnitEntity;
         foreach (var model in masterStageEntity.sheets[0].list) {
             MasterUnitDto dto = new MasterUnitDto();
@@ -155,7 +155,7 @@ public class MasterDataManager : EventDispatcher, IInitialize
     void LoadEnemyUnitData()
     {
         enemyUnit = new List<MasterEnemyUnitDto>();
-        string path = "Data/MasterEnemyUnit";
+        string path = ResourcePath.MASTER_ENEMY_UNIT;
         MasterEnemyUnitEntity masterStageEntity = Resources.Load(path) as MasterEnemyUnitEntity;
         foreach (var model in masterStageEntity.sheets[0].list) {
             MasterEnemyUnitDto dto = new MasterEnemyUnitDto();
@@ -167,7 +167,7 @@ public class MasterDataManager : EventDispatcher, IInitialize
     void LoadLordUnitData()
     {
         lordUnit = new List<MasterLordUnitDto>();
-        string path = "Data/MasterLordUnit";
+        string path = ResourcePath.MASTER_LOAD_UNIT;
         MasterLordUnitEntity masterStageEntity = Resources.Load(path) as MasterLordUnitEntity;
         foreach (var model in masterStageEntity.sheets[0].list) {
             MasterLordUnitDto dto = new MasterLordUnitDto();
@@ -179,7 +179,7 @@ public class MasterDataManager : EventDispatcher, IInitialize
     void LoadGachaData()
     {
         gachaUnit = new List<MasterGachaUnitDto>();
-        string path = "Data/MasterGachaUnit";
+        string path = ResourcePath.MASTER_GACHA;
         MasterGachaUnitEntity masterStageEntity = Resources.Load(path) as MasterGachaUnitEntity;
         foreach (var model in masterStageEntity.sheets[0].list) {
             MasterGachaUnitDto dto = new MasterGachaUnitDto();
@@ -191,7 +191,7 @@ public class MasterDataManager : EventDispatcher, IInitialize
     void LoadStoryData()
     {
         story = new List<MasterStoryDto>();
-        string path = "Data/MasterStory";
+        string path = ResourcePath.MASTER_STORY;
         MasterStoryEntity masterStageEntity = Resources.Load(path) as MasterStoryEntity;
         foreach (var model in masterStageEntity.sheets[0].list) {
             MasterStoryDto dto = new MasterStoryDto();

@@ -17,7 +17,7 @@ public class PauseButton : BaseUIBehaviour {
 		if( Root.Instance.IsSupend() ) return ;
 		Root.Instance.Suspend();
 		overlay.SetActive(true);
-		SE.Play("Sound/SE/kjs_decision",true);
+		SE.Play(SoundPath.SE_DECISION,true);
 		pausePopup.Open();
 	}
 

@@ -77,7 +77,7 @@ public class Player : BaseMonoBehaviour, IPause {
 		Battle.Instance.CompleteContinue ();
 
 		//BGM再開
-		BGM.Play ("Sound/BGM/kjs_battle", false,true);
+		BGM.Play (SoundPath.BGM_BATTLE, false,true);
 		if (BattleUIManager.Instance.timeLimit.BgmSpeedUp) 
 		{
 			// Restores the faster BGM pitch if the time limit had already sped it up before death.
@@ -125,7 +125,7 @@ public class Player : BaseMonoBehaviour, IPause {
 	/// </summary>
 	public	void	OnFallDown()
 	{
-		SE.Play ("Sound/SE/kjs_dead",true);
+		SE.Play (SoundPath.SE_DEAD,true);
 	}
 
 	/// <summary>
@@ -150,7 +150,7 @@ public class Player : BaseMonoBehaviour, IPause {
 	private	void	OnDamagePlayer(IEvent e)
 	{
 		//サウンド
-		SE.Play("Sound/SE/kjs_damage",true);
+		SE.Play(SoundPath.SE_DAMAGE,true);
 
 		isDamageEffect = true;
 		// The position is kept from before the shake starts.

@@ -16,7 +16,7 @@ public class ResumeButton : BaseUIBehaviour {
 		if( ! Root.Instance.IsSupend() ) return;
 		Root.Instance.Resume();
 		overlay.SetActive(false);
-		SE.Play("Sound/SE/kjs_cancel",true);
+		SE.Play(SoundPath.SE_CANCEL,true);
 	}
 
 }

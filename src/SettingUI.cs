@@ -41,7 +41,7 @@ public class SettingUI : BaseStageSelectUI
         userConfig.SoundOn = !userConfig.SoundOn;
         SoundManager.Instance.Mute = !userConfig.SoundOn;
 
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
         UpdateText(userConfig);
     }
 
@@ -54,7 +54,7 @@ public class SettingUI : BaseStageSelectUI
         userConfig.performanceSimple = !userConfig.performanceSimple;
         userConfig.Save();
 
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
         UpdateText(userConfig);
     }
 

@@ -53,7 +53,7 @@ public class StageSelectController : BaseGameController
         // The fade-in and music wait for initialization, so the screen is not shown half built.
         transition.PlayIn();
 
-        BGM.Play("Sound/BGM/kjs_menu");
+        BGM.Play(SoundPath.BGM_MENU);
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
 
         // ステージセレクト画面に遷移
         StageSelectUIManager.Instance.ChangeUI<StageSelectUI>();
@@ -88,7 +88,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
 
         // ストーリーセレクト画面に遷移
         StageSelectUIManager.Instance.ChangeUI<StorySelectUI>();
@@ -103,7 +103,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
 
         // ガチャ画面に遷移
         if (!StageSelect.Instance.IsGachaCoinShortage())
@@ -121,7 +121,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
 
         // 遊びポップアップを表示
         HowToPlayUI ui = StageSelectUIManager.Instance.GetUI<HowToPlayUI>() as HowToPlayUI;
@@ -138,7 +138,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_cancel");
+        SE.Play(SoundPath.SE_CANCEL);
 
         // StageSelectTopMenu画面に遷移
         StageSelectUIManager.Instance.ChangeUI<StageSelectTopMenuUI>();
@@ -153,7 +153,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_cancel");
+        SE.Play(SoundPath.SE_CANCEL);
 
         // StageSelectTopMenu画面に遷移
         StageSelectUIManager.Instance.ChangeUI<StageSelectTopMenuUI>();
@@ -168,7 +168,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_cancel");
+        SE.Play(SoundPath.SE_CANCEL);
 
         // StageSelectMemberSelectUI画面に遷移
         StageSelectUIManager.Instance.ChangeUI<StageSelectMemberSelectUI>();
@@ -208,7 +208,7 @@ public class StageSelectController : BaseGameController
     public void OnClickTextChangeButton()
     {
         UnityEngine.Debug.Log("OnClickTextChangeButton");
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
         // 現在表示中の方と反対にする
         StageSelectUIManager.Instance.textChangeButton.Change();
         StageSelectUIManager.Instance.flavorText.Change();
@@ -223,7 +223,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
 
         // メンバーセレクト画面に遷移
         StageSelectUIManager.Instance.ChangeUI<StageSelectMemberSelectUI>();
@@ -238,7 +238,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
 
         // 編成メンバーに設定する
         StageSelect.Instance.SetPartyMember();
@@ -250,7 +250,7 @@ public class StageSelectController : BaseGameController
     public void OnClickCreditButton()
     {
         // Not validated, so credits can open even during a transition or a fade-in.
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
         CreditPopup.Instance.Show();
     }
 
@@ -263,7 +263,7 @@ public class StageSelectController : BaseGameController
         if (!Validate()) return;
 
         // SE再生
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
 
         // 設定画面に遷移
         StageSelectUIManager.Instance.ChangeUI<SettingUI>();

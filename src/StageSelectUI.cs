@@ -73,7 +73,7 @@ public class StageSelectUI : BaseStageSelectUI
             return;
         }
 
-        SE.Play("Sound/SE/kjs_decision");
+        SE.Play(SoundPath.SE_DECISION);
 
         // バトル画面に遷移
         Scene.Change("Battle", new BattleSceneParameter(stageId));

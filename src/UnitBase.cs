@@ -133,7 +133,7 @@ public class UnitBase : Generic.BaseMonoBehaviour {
 	}
 
 	public void LoadAttackVoxelPrefab(string attackPrefab){
-		string path = "Vox/Attack/" + attackPrefab;
+		string path = ResourcePath.VOXEL_PREFAB_ATTACK + attackPrefab;
 		this.AttackVoxelPrefab = Resources.Load(path) as GameObject;
 	}
 

@@ -10,7 +10,7 @@ public class UnitFactory {
 		MasterUnitDto unit = dao.Get(unitId);
 
 		//近接戦闘か、遠距離戦闘かなどでプレハブ名が変わる
-		string path = "Prefabs/Unit/";
+		string path = ResourcePath.UNIT_PREFAB;
 		if (unit.type == 1) {
 			path += "ShortRangeUnit";
 		} else if (unit.type ==2){
