@@ -90,7 +90,7 @@ public class AllyUnit : UnitBase
 		
 		GameObject prefab = GetVoxelPrefab(prefabName);
 
-		CreateUnitObejct(prefab,"Unit");
+		CreateUnitObejct(prefab,Tags.UNIT);
 	}
 	
 	#endregion

@@ -128,7 +128,7 @@ public class BattleController : BaseGameController {
 
 	public void OnClickResultHomeButton() {
 		SE.Play(SoundPath.SE_DECISION, true);
-		Scene.Change("StageSelect", null);
+		Scene.Change(SceneName.STAGE_SELECT, null);
 	}
 
 	public void OnClickWatchMovie() {
@@ -197,14 +197,14 @@ public class BattleController : BaseGameController {
 			Battle.Instance.GameOver();
 			BattleUIManager.Instance.gameOver.ExitWait();
 		} else {
-			Scene.Change("StageSelect", null);
+			Scene.Change(SceneName.STAGE_SELECT, null);
 		}
 	}
 
 	public void OnClickGameOverOkButton() {
 		// SE
 		SE.Play(SoundPath.SE_DECISION, true);
-		Scene.Change("StageSelect", null);
+		Scene.Change(SceneName.STAGE_SELECT, null);
 	}
 
 	public void OnClickRetryButton() {
@@ -218,11 +218,11 @@ public class BattleController : BaseGameController {
 		int stageId = Battle.Instance.Stage.StageId;
 		// battle sceneへ
 		BattleSceneParameter param = new BattleSceneParameter(stageId);
-		Scene.Change("Battle", param);
+		Scene.Change(SceneName.BATTLE, param);
 	}
 
 	public void OnClickHomeButton() {
 		Root.Instance.Resume();
-		Scene.Change("StageSelect", null);
+		Scene.Change(SceneName.STAGE_SELECT, null);
 	}
 }

@@ -54,7 +54,7 @@ public class Bullet : Generic.BaseMonoBehaviour
 
 		// ★攻撃用ベクセルの設定
 		this.attackObject = (GameObject)Instantiate(shooter.AttackVoxelPrefab);
-		this.attackObject.tag = "Bullet";
+		this.attackObject.tag = Tags.BULLET;
 		this.attackObject.name = shooter.AttackVoxelPrefab.name;
 		this.attackObject.transform.SetParent(this.transform, false);
 		this.picaVoxelObject = attackObject.AddComponent<PicaVoxelObject>();
@@ -89,7 +89,7 @@ public class Bullet : Generic.BaseMonoBehaviour
 	void OnCollisionEnter(Collision collision)
 	{
 		// The code assumes every object tagged SmokingPoint carries a SmokingPoint component.
-		if (collision.gameObject.tag == "SmokingPoint") {
+		if (collision.gameObject.tag == Tags.SMOKING_POINT) {
 			SmokingPoint smoking = collision.gameObject.GetComponent<SmokingPoint> ();
 			smoking.ShowEffect ();
 		}

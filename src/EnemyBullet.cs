@@ -40,7 +40,7 @@ public class EnemyBullet : Generic.BaseMonoBehaviour
 
 		// 攻撃用ボクセルを生成
 		this.attackObject = (GameObject)Instantiate(shooter.AttackVoxelPrefab);
-		this.attackObject.tag = "EnemyBullet";
+		this.attackObject.tag = Tags.ENEMY_BULLET;
 		this.attackObject.name = shooter.AttackVoxelPrefab.name;
 		this.attackObject.transform.SetParent(this.transform, false);
 

@@ -104,7 +104,7 @@ public class EnemyUnit : UnitBase
 		string path = ResourcePath.VOXEL_PREFAB_ENEMY+prefabName;
 	    GameObject prefab = Resources.Load(path) as GameObject;
 		
-		CreateUnitObejct(prefab,"EnemyUnit");
+		CreateUnitObejct(prefab,Tags.ENEMY_UNIT);
 	}
 	
 	#endregion
@@ -212,7 +212,7 @@ public class EnemyUnit : UnitBase
 	void OnCollisionEnter(Collision collision) 
 	{
 	   // Landing on ground begins the stand-up countdown if the unit is knocked down.
-	   if(collision.gameObject.tag == "Ground")
+	   if(collision.gameObject.tag == Tags.GROUND)
 	   {
 			StartStandUpTimer();
 		}
@@ -245,7 +245,7 @@ public class EnemyUnit : UnitBase
 			}
 		}
 		else
-		if(other.tag == "Outside")
+		if(other.tag == Tags.OUTSIDE)
 		{
 			SetInitialPosition();
 		}

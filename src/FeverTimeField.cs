@@ -140,7 +140,7 @@ public class FeverTimeField : Generic.BaseMonoBehaviour {
 			string prefab = ResourcePath.VOXEL_PREFAB_UNIT + pairUnits.Value.unitPrefab;
 			GameObject prefabObj = Resources.Load(prefab) as GameObject;
 			GameObject instance = GameObject.Instantiate(prefabObj);
-			instance.tag = "Unit";
+			instance.tag = Tags.UNIT;
 			// One position per party member in dictionary order; a party larger than unitPositions
 			// throws.
 			instance.transform.SetParent(this.unitPositions[setUnitCount].transform, false);

@@ -116,7 +116,7 @@ public class FeverTimeLordUnit : UnitBase
 	{
 		Debug.Log("FeverTimeLordUnit OnTriggerEnter");
 		
-		if(other.tag == "Bullet")
+		if(other.tag == Tags.BULLET)
 		{
 			FeverBullet bullet = other.GetComponent<FeverBullet>();
 			

@@ -20,7 +20,7 @@ public class Finisher001 : BaseFinisher {
 		base.OnAwake ();
 		// Left firing point toward the right impact point, crossing the field.
 		SetPointType(1, 3);
-		voxel.tag = "Bullet";
+		voxel.tag = Tags.BULLET;
 		// Explode is then called every frame while this object is active, so the voxel breaks up
 		// along its path.
 		exploder = voxel.GetComponent<Exploder>();

@@ -20,7 +20,7 @@ public class Finisher002 : BaseFinisher {
 		base.OnAwake ();
 		// Center firing point straight to the center impact point.
 		SetPointType(2, 2);
-		voxel.tag = "Bullet";
+		voxel.tag = Tags.BULLET;
 		exploder = voxel.GetComponent<Exploder>();
 		this.gameObject.SetActive(false);
 	}

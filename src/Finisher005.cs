@@ -20,7 +20,7 @@ public class Finisher005 : BaseFinisher {
 		base.OnAwake ();
 		// Left firing point toward the right impact point, crossing the field.
 		SetPointType(1, 3);
-		voxel.tag = "Bullet";
+		voxel.tag = Tags.BULLET;
 		exploder = voxel.GetComponent<Exploder>();
 		this.gameObject.SetActive(false);
 	}

@@ -20,7 +20,7 @@ public class Finisher012 : BaseFinisher {
 		base.OnAwake();
 		// Right firing point toward the left impact point, crossing the field.
 		SetPointType(3, 1);
-		voxel.tag = "Bullet";
+		voxel.tag = Tags.BULLET;
 		exploder = voxel.GetComponent<Exploder>();
 		this.gameObject.SetActive(false);
 	}

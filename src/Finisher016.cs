@@ -29,7 +29,7 @@ public class Finisher016 : BaseFinisher {
 		SetPointType (FinisherFiringPointType.RIGHT,FinisherImpactPointType.LEFT);
 
 		// The voxel is tagged at wake, so it already carries the tag when Fire activates it.
-		voxel.tag = "Bullet";
+		voxel.tag = Tags.BULLET;
 		exploder = voxel.GetComponent<PicaVoxel.Exploder> ();
 
 		// The object stays hidden until Fire reactivates it.

@@ -76,7 +76,7 @@ public class GachaController : BaseGameController
     {
         SE.Play(SoundPath.SE_CANCEL);
 
-        Scene.Change("StageSelect");
+        Scene.Change(SceneName.STAGE_SELECT);
     }
 
     /// <summary>
@@ -93,7 +93,7 @@ public class GachaController : BaseGameController
         if (!result)
         {
             // ステージ選択に戻る
-            Scene.Change("StageSelect");
+            Scene.Change(SceneName.STAGE_SELECT);
         }
     }
 
@@ -110,7 +110,7 @@ public class GachaController : BaseGameController
         if (userData.coin < 300)
         {
             // ステージ選択に戻る
-            Scene.Change("StageSelect");
+            Scene.Change(SceneName.STAGE_SELECT);
         }
         else
         {

@@ -99,7 +99,7 @@ public class LordUnit : UnitBase
 		string path = ResourcePath.VOXEL_PREFAB_LORD+prefabName;
 	    GameObject prefab = Resources.Load(path) as GameObject;
 
-		CreateUnitObejct(prefab,"EnemyUnit");
+		CreateUnitObejct(prefab,Tags.ENEMY_UNIT);
  	}
 	
 	#endregion

@@ -57,7 +57,7 @@ public class PlayerBullet : Generic.BaseMonoBehaviour
 
 	void OnTriggerEnter(Collider collider)
 	{
-		if (collider.tag == "SmokingPoint") {
+		if (collider.tag == Tags.SMOKING_POINT) {
 			SmokingPoint smoking = collider.gameObject.GetComponent<SmokingPoint> ();
 			smoking.ShowEffect ();
 		}

@@ -108,7 +108,7 @@ public class StageSelectController : BaseGameController
         // ガチャ画面に遷移
         if (!StageSelect.Instance.IsGachaCoinShortage())
         {
-            Scene.Change("Gacha");
+            Scene.Change(SceneName.GACHA);
         }
     }
 

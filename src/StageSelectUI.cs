@@ -76,7 +76,7 @@ public class StageSelectUI : BaseStageSelectUI
         SE.Play(SoundPath.SE_DECISION);
 
         // バトル画面に遷移
-        Scene.Change("Battle", new BattleSceneParameter(stageId));
+        Scene.Change(SceneName.BATTLE, new BattleSceneParameter(stageId));
     }
 
     /// <summary>
