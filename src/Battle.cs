@@ -678,7 +678,7 @@ public class Battle : EventDispatcher, IInitialize
             // An empty message means this count has no notice.
             if (message != string.Empty)
             {
-                string countMessage = string.Format("敵{0}体撃破！", this.enemyDownCount);
+                string countMessage = string.Format(NoticeMessageText.ENEMY_KNOCKOUT_COUNT_TEXT, this.enemyDownCount);
                 this.ShowNoticeMessage(message, countMessage);
             }
         }

@@ -147,7 +147,7 @@ public class BattleController : BaseGameController {
 		if ( updated == false ) return;
 		
 		// ポップアップにコイン加算を表示
-		string message = string.Format("動画を見てくれてありがとう\nコインを{0}ゲットだじょ～！！", 100);
+		string message = string.Format(PopupWindowMessageText.MOVIE_ADVERTISEMENT_REWARD, GameConfig.MOVIE_ADBERTISEMENT_REWARD_COIN);
 		PopupWindow.Instance.Open(message);
 		SE.Play(SoundPath.SE_GET_COIN, true);
 	}

@@ -87,13 +87,13 @@ public class Castle : Generic.BaseMonoBehaviour {
 		float percent = ((float)hitPoint/(float)maxHitPoint)*100f;
 		// Thresholds are remaining HP, so 80% remaining is announced as 20% destroyed.
 		if (beforePercent > 80f && percent <= 80f) {
-			Battle.Instance.ShowNoticeMessage("　どんどん行くじょ～", "城破壊20%達成！");
+			Battle.Instance.ShowNoticeMessage(NoticeMessageText.CASTLE_DESTRUCTION_RATE20_MESSAGE, NoticeMessageText.CASTLE_DESTRUCTION_RATE20_TEXT);
 		} else if (beforePercent > 60f && percent <= 60f) {
-			Battle.Instance.ShowNoticeMessage("　まだまだ行くじょ～", "城破壊40%達成！");
+			Battle.Instance.ShowNoticeMessage(NoticeMessageText.CASTLE_DESTRUCTION_RATE40_MESSAGE, NoticeMessageText.CASTLE_DESTRUCTION_RATE40_TEXT);
 		} else if (beforePercent > 40f && percent <= 40f) {
-			Battle.Instance.ShowNoticeMessage("　なかなかやるじょ～", "城破壊60%達成！");
+			Battle.Instance.ShowNoticeMessage(NoticeMessageText.CASTLE_DESTRUCTION_RATE60_MESSAGE, NoticeMessageText.CASTLE_DESTRUCTION_RATE60_TEXT);
 		} else if (beforePercent > 20f && percent <= 20f) {
-			Battle.Instance.ShowNoticeMessage("　もう少しだじょ～", "城破壊80%達成！");
+			Battle.Instance.ShowNoticeMessage(NoticeMessageText.CASTLE_DESTRUCTION_RATE80_MESSAGE, NoticeMessageText.CASTLE_DESTRUCTION_RATE80_TEXT);
 		}
 	}
 

@@ -42,6 +42,6 @@ public class Knockout : BaseUIBehaviour {
 		// The notice goes out through Battle after the overlay is already hidden.
 		Hide();
 		
-		Battle.Instance.ShowNoticeMessage("　城主を倒したじょ～","城主撃破！");
+		Battle.Instance.ShowNoticeMessage(NoticeMessageText.LORD_KNOCKOUT_MESSAGE,NoticeMessageText.LORD_KNOCKOUT_TEXT);
 	}
 }

@@ -110,7 +110,7 @@ public class StageSelect : EventDispatcher, IInitialize
     // A draw needs 300 coins; with 120 coins the popup reads 120/300 and this returns true.
     if( data.coin < 300 )
     {
-      string message = string.Format("ガチャを引くためのコインが\n不足しています({0}/{1}コイン)", 
+      string message = string.Format(PopupWindowMessageText.GACHA_SHORTAGE_COIN, 
         data.coin, 300);
       PopupWindow.Instance.Open( message );
       return true;
