@@ -406,7 +406,7 @@ public class Battle : EventDispatcher, IInitialize
 
         // GameClear returns early on repeat calls, so every further hit below the threshold is
         // harmless.
-        if (castle.GetHitPointPercentage() <= 15.0f)
+        if (castle.GetHitPointPercentage() <= GameConfig.CLEAR_CASTLE_HITPOINT_PERCENTAGE)
         {
             // 城のヒットポイントが15%以下でゲームクリア
             this.GameClear();
@@ -420,7 +420,7 @@ public class Battle : EventDispatcher, IInitialize
     {
         BattleScore score = new BattleScore();
         // One coin per started 500 points: 0 gives 0, 1 gives 1, 1200 gives 3.
-        this.coin = (int)Math.Ceiling(score.GetTotalScore() / 500.0f);
+        this.coin = (int)Math.Ceiling(score.GetTotalScore() / GameConfig.GAME_OVER_COIN_COEFFICIENT);
 
         // This method has no guard of its own; each call credits the coins to the save data again.
         UserData userData = SaveDataManager.Instance.Load<UserData>();
@@ -445,7 +445,7 @@ public class Battle : EventDispatcher, IInitialize
         this.stage.Clear();
 
         BattleScore score = new BattleScore();
-        this.coin = (int)Math.Ceiling(score.GetTotalScore() / 500.0f);
+        this.coin = (int)Math.Ceiling(score.GetTotalScore() / GameConfig.GAME_CLEAR_COIN_COEFFICIENT);
 
         UserData userData = SaveDataManager.Instance.Load<UserData>();
         userData.coin += this.coin;
@@ -897,7 +897,7 @@ public class Battle : EventDispatcher, IInitialize
 
         UserData userData = SaveDataManager.Instance.Load<UserData>();
         // Each accepted call credits 100 coins.
-        userData.coin += 100;
+        userData.coin += GameConfig.MOVIE_ADBERTISEMENT_REWARD_COIN;
         userData.Save();
 
         // Shares the event name Initialize sends, so "complete" listeners receive both.

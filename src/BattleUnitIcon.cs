@@ -73,14 +73,14 @@ public class BattleUnitIcon : BaseUIBehaviour {
 		gaugeTime += Time.deltaTime;
 		// Charge takes 30 seconds of frame time; once exceeded the value is clamped and the ready
 		// icon and sound fire once because the state leaves Charge.
-		if( gaugeTime > 30 ) {
-			gaugeTime = 30;
+		if( gaugeTime > GameConfig.FINISHER_GAUGE_CHARGE_TIME ) {
+			gaugeTime = GameConfig.FINISHER_GAUGE_CHARGE_TIME;
 			finisherGaugeMaxIcon.enabled = true;
 			state = IconState.FinisherWait;
 			SE.Play(SoundPath.SE_CHARGE,true);
 		}
 		// Normalised to 0..1 for the slider, e.g. 15 s gives 0.5.
-		SetFinisherGaugeValue(gaugeTime/30 );
+		SetFinisherGaugeValue(gaugeTime/GameConfig.FINISHER_GAUGE_CHARGE_TIME );
 	}
 	void AddRecoverTime(){
 		
@@ -117,7 +117,7 @@ public class BattleUnitIcon : BaseUIBehaviour {
 		AllyUnit allyUnit = BattleUnitManager.Instance.GetAllyUnit( unitId ) as AllyUnit;
 		if( allyUnit == null ) return;
 		// Adds rather than sets, so repeated boosts stack: two events give 30 seconds.
-		speedUpTime += 15.0f;
+		speedUpTime += GameConfig.ATTACK_SPEED_UP_TIME;
 		allyUnit.SetSpeedUp(true);
 		buffEffectObject.SetActive(true);
 	}

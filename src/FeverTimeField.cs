@@ -58,7 +58,7 @@ public class FeverTimeField : Generic.BaseMonoBehaviour {
 		if (BattleUIManager.Instance.timeLimit.BgmSpeedUp) {
 			// Restores the faster pitch the timer uses when battle music had already been sped up
 			// before fever time.
-			BGM.ChangePitch(1.1f);
+			BGM.ChangePitch(GameConfig.BGM_SPEED_UP_PITCH);
 		}
 		this.gameObject.SetActive(false);
 	}

@@ -39,7 +39,7 @@ public class Gacha : EventDispatcher, IInitialize {
     {
         var userData = SaveDataManager.Instance.Load<UserData>();
         // Costs 300 coins; the same amount is deducted below.
-        if (userData.coin < 300) {
+        if (userData.coin < GameConfig.GACHA_AMOUNT) {
             return false;
         }
 
@@ -87,7 +87,7 @@ public class Gacha : EventDispatcher, IInitialize {
         }
 
         // おさいふ処理
-        userData.coin -= 300;
+        userData.coin -= GameConfig.GACHA_AMOUNT;
         userData.Save();
 
         DispatchEvent(new GachaEvent(GachaEvent.PLAY));

@@ -10,8 +10,7 @@ public class GachaAmount : Generic.UI.BaseTextBehaviour
     {
         base.OnAwake();
 
-        // Fixed price label; it must stay equal to the 300 coin threshold checked in
-        // GachaController.
-        SetText(300.ToString());
+        // Fixed price label: the same amount that GachaController checks.
+        SetText(GameConfig.GACHA_AMOUNT.ToString());
     }
 }

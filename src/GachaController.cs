@@ -107,7 +107,7 @@ public class GachaController : BaseGameController
         UserData userData = SaveDataManager.Instance.Load<UserData>();
         // 300 is the roll price shown by GachaAmount; below it no further roll is possible, so the
         // screen is left.
-        if (userData.coin < 300)
+        if (userData.coin < GameConfig.GACHA_AMOUNT)
         {
             // ステージ選択に戻る
             Scene.Change(SceneName.STAGE_SELECT);

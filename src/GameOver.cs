@@ -73,7 +73,7 @@ public class GameOver : BaseUIBehaviour {
 	/// </summary>
 	void OnCompletePlay(){
 		continueGauge.SetActive(true);
-		gaugeTween = TweenScale.Tween( continueGauge , 10 , Vector3.one , new Vector3( 0 , 1.0f , 1.0f) , CompleteGauge );
+		gaugeTween = TweenScale.Tween( continueGauge , GameConfig.GAME_OVER_CONTINUE_TIME , Vector3.one , new Vector3( 0 , 1.0f , 1.0f) , CompleteGauge );
 		Animator anim = cannon.GetComponent<Animator>();
 		anim.Play("Idle");
 	}

@@ -81,7 +81,7 @@ public class Player : BaseMonoBehaviour, IPause {
 		if (BattleUIManager.Instance.timeLimit.BgmSpeedUp) 
 		{
 			// Restores the faster BGM pitch if the time limit had already sped it up before death.
-			BGM.ChangePitch (1.1f);
+			BGM.ChangePitch (GameConfig.BGM_SPEED_UP_PITCH);
 		}
 		// Turned off again after reviving so the animator no longer drives the transform.
 		animator.enabled = false;

@@ -108,10 +108,10 @@ public class StageSelect : EventDispatcher, IInitialize
   {
     UserData data = SaveDataManager.Instance.Load<UserData>();
     // A draw needs 300 coins; with 120 coins the popup reads 120/300 and this returns true.
-    if( data.coin < 300 )
+    if( data.coin < GameConfig.GACHA_AMOUNT )
     {
       string message = string.Format(PopupWindowMessageText.GACHA_SHORTAGE_COIN, 
-        data.coin, 300);
+        data.coin, GameConfig.GACHA_AMOUNT);
       PopupWindow.Instance.Open( message );
       return true;
     }

@@ -70,7 +70,7 @@ public class TimeLimit : BaseTextBehaviour {
 			if (remainingTime <= 30f && !bgmSpeedUp) {
 				// テンポ上昇
 				bgmSpeedUp = true;
-				BGM.ChangePitch (1.1f);
+				BGM.ChangePitch (GameConfig.BGM_SPEED_UP_PITCH);
 			}
 			// Clamping to zero makes the outer check fail on later frames, so TimeOver runs only
 			// once.

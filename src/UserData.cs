@@ -55,7 +55,7 @@ public class UserData : ISaveData
 		// instead.
 		partyMember = new Dictionary<int, AllyUnitData>();
 
-		AllyUnitData unit1 = new AllyUnitData(1);
+		AllyUnitData unit1 = new AllyUnitData(GameConfig.PLAYER_INITIAL_UNIT_ID);
 
 		// The party slot key starts at 1 and holds the first unit.
 		partyMember[1] = unit1;
@@ -67,7 +67,7 @@ public class UserData : ISaveData
 		stageData.Add(new UserStageData(1));
 
 		// 初期ゴールド
-		coin = 300;
+		coin = GameConfig.PLAYER_INITIAL_COIN;
 	}
 
 	public void Save ()
