@@ -277,7 +277,7 @@ public class Battle : EventDispatcher, IInitialize
         Party.Instance.Initialize();
 
         // ヒットポイントのゲージを表示する
-        List<UnitBase> enemyList = BattleUnitManager.Instance.GetEnemyList(2);
+        List<UnitBase> enemyList = BattleUnitManager.Instance.GetEnemyList(BattleFieldAreaType.SOUTH);
         foreach (UnitBase unit in enemyList)
         {
             unit.ShowHitPointGauge();

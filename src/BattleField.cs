@@ -25,10 +25,10 @@ public class BattleField : BaseMonoBehaviour {
 		table = new Dictionary<int, BattleFieldArea>();
 		// Area ids map 1 to east, 2 to south, 3 to west and 4 to north; unit Area values use these
 		// ids.
-		table[1] = EastArea.GetComponent<BattleFieldArea>();
-		table[2] = SouthArea.GetComponent<BattleFieldArea>();
-		table[3] = WestArea.GetComponent<BattleFieldArea>();
-		table[4] = NorthArea.GetComponent<BattleFieldArea>();
+		table[BattleFieldAreaType.EAST] = EastArea.GetComponent<BattleFieldArea>();
+		table[BattleFieldAreaType.SOUTH] = SouthArea.GetComponent<BattleFieldArea>();
+		table[BattleFieldAreaType.WEST] = WestArea.GetComponent<BattleFieldArea>();
+		table[BattleFieldAreaType.NORTH] = NorthArea.GetComponent<BattleFieldArea>();
 		BattleObjectManager.Instance.battleField = this;
 		Battle.Instance.AddListener(BattleEvent.SUMMON, OnSummon);
 		Battle.Instance.AddListener(BattleEvent.START_FEVER_TIME, OnStartFeverTime);
@@ -68,9 +68,9 @@ public class BattleField : BaseMonoBehaviour {
 	public Vector3 GetFinisherImpactPoint(int unitType) {
 		// Type 1 aims at the lower area, type 2 at the middle, and every other type at the upper
 		// area.
-		if ( unitType == 1 ) {
+		if ( unitType == UnitType.SHORT_RANGE ) {
 			return LowerArea.transform.position;
-		} else if ( unitType == 2 ) {
+		} else if ( unitType == UnitType.MIDDLE_RANGE ) {
 			return MiddleArea.transform.position;
 		} else {
 			return UpperArea.transform.position;

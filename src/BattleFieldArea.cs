@@ -72,15 +72,15 @@ public class BattleFieldArea : Generic.BaseMonoBehaviour {
 		base.OnAwake();
 
 		// エリアタイプで回転方向を変更
-		if (this.type == 1) {
+		if (this.type == BattleFieldAreaType.EAST) {
 			// Area type 1 is EAST in BattleFieldAreaType, so the rotation constants follow that
 			// numbering; a type outside 1 to 4 leaves the root unrotated.
 			this.rotationRoot.transform.Rotate(Vector3.up, BattleFieldArea.ROTATION_EAST);
-		} else if (this.type == 2) {
+		} else if (this.type == BattleFieldAreaType.SOUTH) {
 			this.rotationRoot.transform.Rotate(Vector3.up, BattleFieldArea.ROTATION_SOUTH);
-		} else if (this.type == 3) {
+		} else if (this.type == BattleFieldAreaType.WEST) {
 			this.rotationRoot.transform.Rotate(Vector3.up, BattleFieldArea.ROTATION_WEST);
-		} else if (this.type == 4) {
+		} else if (this.type == BattleFieldAreaType.NORTH) {
 			this.rotationRoot.transform.Rotate(Vector3.up, BattleFieldArea.ROTATION_NORTH);
 		}
 	}
@@ -158,11 +158,11 @@ public class BattleFieldArea : Generic.BaseMonoBehaviour {
 		GameObject[] spawnPoint = null;
 
 		// ポイント種別に応じて追加先を変更
-		if (unit.Type == 1) {
+		if (unit.Type == UnitType.SHORT_RANGE) {
 			spawnPoint = this.spawnPoint.forward;
-		} else if (unit.Type == 2) {
+		} else if (unit.Type == UnitType.MIDDLE_RANGE) {
 			spawnPoint = this.spawnPoint.middle;
-		} else if (unit.Type == 3) {
+		} else if (unit.Type == UnitType.LONG_RANGE) {
 			spawnPoint = this.spawnPoint.back;
 		}
 
@@ -216,9 +216,9 @@ public class BattleFieldArea : Generic.BaseMonoBehaviour {
 	/// <param name="type">Type.</param>
 	public GameObject GetFinisherFiringPoint(int type) {
 		// 1 is left and 2 is center; every other value, including 0, falls through to right.
-		if (type == 1) {
+		if (type == FinisherFiringPointType.LEFT) {
 			return this.finisherFiringPoint.left;
-		} else if (type == 2) {
+		} else if (type == FinisherFiringPointType.CENTER) {
 			return this.finisherFiringPoint.center;
 		} else {
 			return this.finisherFiringPoint.right;
@@ -232,9 +232,9 @@ public class BattleFieldArea : Generic.BaseMonoBehaviour {
 	/// <param name="type">Type.</param>
 	public GameObject GetFinisherImpactPoint(int type) {
 		// Same mapping as the firing point: 1 left, 2 center, anything else right.
-		if(type == 1) {
+		if(type == FinisherImpactPointType.LEFT) {
 			return this.finisherImpactPoint.left;
-		} else if (type == 2) {
+		} else if (type == FinisherImpactPointType.CENTER) {
 			return this.finisherImpactPoint.center;
 		} else {
 			return this.finisherImpactPoint.right;

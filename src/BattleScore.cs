@@ -13,16 +13,16 @@ public class BattleScore  {
 
 	// 報酬物
 	public int GetTreasureScore(int type) {
-		if ( type == 1 ) {
-			return 45;
-		} else if ( type == 2 ) {
-			return 60;
-		} else if ( type == 3 ) {
-			return 70;
-		} else if ( type == 4 ) {
-			return 80;
-		} else if ( type == 5 ) {
-			return 90;
+		if ( type == TreasureType.TREASURE1 ) {
+			return ScoreDefinition.TREASURE1;
+		} else if ( type == TreasureType.TREASURE2 ) {
+			return ScoreDefinition.TREASURE2;
+		} else if ( type == TreasureType.TREASURE3 ) {
+			return ScoreDefinition.TREASURE3;
+		} else if ( type == TreasureType.TREASURE4 ) {
+			return ScoreDefinition.TREASURE4;
+		} else if ( type == TreasureType.TREASURE5 ) {
+			return ScoreDefinition.TREASURE5;
 		} else {
 			// Any type outside 1 to 5 scores 0.
 			return 0;
@@ -37,15 +37,15 @@ public class BattleScore  {
 		int stageId = Battle.Instance.Stage.StageId;
 		// 初級
 		if ( stageId >= 1 && stageId <= 3 ) {
-			return 30000;
+			return ScoreDefinition.STAGE_CLEAR_STAGE1_3;
 		}
 		// 中級
 		if ( stageId >= 4 && stageId <= 6 ) {
-			return 45000;
+			return ScoreDefinition.STAGE_CLEAR_STAGE4_6;
 		}
 		// 上級
 		if ( stageId >= 7 && stageId <= 9 ) {
-			return 60000;
+			return ScoreDefinition.STAGE_CLEAR_STAGE7_9;
 		}
 		// Stage ids outside 1 to 9 give no clear bonus.
 		return 0;
@@ -59,7 +59,7 @@ public class BattleScore  {
 		// 残り時間
 		float remainingTime = BattleUIManager.Instance.timeLimit.RemainingTime;
 		// Only full 10-second blocks count: 37.5 s left gives 3 blocks, so 6000.
-		return (int) ( remainingTime / 10f ) * 2000;
+		return (int) ( remainingTime / ScoreDefinition.TIME_BONUS_TIME ) * ScoreDefinition.TIME_BONUS;
 	}
 
 	// フィーバーボーナス
@@ -77,7 +77,7 @@ public class BattleScore  {
 	// Lordボーナス
 	public int GetLordBonusScore() {
 		if ( Battle.Instance.IsLordDown ) {
-			return 5000;
+			return ScoreDefinition.LORD_BONUS;
 		} else {
 			return 0;
 		}
@@ -85,7 +85,7 @@ public class BattleScore  {
 
 	// 敵を倒した時の加算スコア
 	public int GetEnemyBonusScore(){
-		return 350 * Battle.Instance.EnemyDownCount;
+		return ScoreDefinition.ENEMY * Battle.Instance.EnemyDownCount;
 	}
 
 	/// <summary>

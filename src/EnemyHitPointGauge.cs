@@ -65,13 +65,13 @@ public class EnemyHitPointGauge : BaseUIBehaviour, IGauge
 	public void SetIcon(int type)
 	{
 		Image iconImage = icon.GetComponent<Image>();
-		if (type == 1) {
+		if (type == UnitType.SHORT_RANGE) {
 			iconImage.sprite = iconS;
 		}
-		else if (type == 2) {
+		else if (type == UnitType.MIDDLE_RANGE) {
 			iconImage.sprite = iconM;
 		}
-		else if (type == 3) {
+		else if (type == UnitType.LONG_RANGE) {
 			iconImage.sprite = iconL;
 		}
 	}

@@ -18,12 +18,12 @@ public class EnemyUnitFactory
 		
 		string path = ResourcePath.ENEMY_UNIT_PREFAB;
 		
-		if(dto.type == 1)
+		if(dto.type == UnitType.SHORT_RANGE)
 		{
 			path += "ShortRangeEnemyUnit";
 		}
 		else
-		if(dto.type == 2)
+		if(dto.type == UnitType.MIDDLE_RANGE)
 		{
 			path += "MiddleRangeEnemyUnit";
 		}

@@ -19,7 +19,7 @@ public class Finisher001 : BaseFinisher {
 	protected override void OnAwake() {
 		base.OnAwake ();
 		// Left firing point toward the right impact point, crossing the field.
-		SetPointType(1, 3);
+		SetPointType(FinisherFiringPointType.LEFT, FinisherImpactPointType.RIGHT);
 		voxel.tag = Tags.BULLET;
 		// Explode is then called every frame while this object is active, so the voxel breaks up
 		// along its path.

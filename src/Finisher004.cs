@@ -19,7 +19,7 @@ public class Finisher004 : BaseFinisher {
 	protected override void OnAwake() {
 		base.OnAwake ();
 		// Center firing point straight to the center impact point.
-		SetPointType(2, 2);
+		SetPointType(FinisherFiringPointType.CENTER, FinisherImpactPointType.CENTER);
 		voxel.tag = Tags.BULLET;
 		exploder = voxel.GetComponent<Exploder>();
 		this.gameObject.SetActive(false);

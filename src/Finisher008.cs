@@ -19,7 +19,7 @@ public class Finisher008 : BaseFinisher {
 	protected override void OnAwake() {
 		base.OnAwake ();
 		// Right firing point toward the left impact point, crossing the field.
-		SetPointType(3, 1);
+		SetPointType(FinisherFiringPointType.RIGHT, FinisherImpactPointType.LEFT);
 		voxel.tag = Tags.BULLET;
 		exploder = voxel.GetComponent<Exploder>();
 		this.gameObject.SetActive(false);

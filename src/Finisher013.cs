@@ -19,7 +19,7 @@ public class Finisher013 : BaseFinisher {
 	protected override void OnAwake() {
 		base.OnAwake ();
 		// Left firing point toward the right impact point, crossing the field.
-		SetPointType(1, 3);
+		SetPointType(FinisherFiringPointType.LEFT, FinisherImpactPointType.RIGHT);
 		voxel.tag = Tags.BULLET;
 		exploder = voxel.GetComponent<Exploder>();
 		this.gameObject.SetActive(false);

@@ -21,7 +21,7 @@ public class PlayerUnit : UnitBase
             base (UnitKind.PLAYER)
 	{
 		// The player's area is fixed at 2, and allies copy it on Awake.
-		Area = 2;
+		Area = BattleFieldAreaType.SOUTH;
 	}
 	
 	protected override void OnAwake()

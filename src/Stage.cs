@@ -78,8 +78,8 @@ public class Stage {
 		// The second argument is 1 in both this call and the one in Clear.
 		this.stageData = stageDao.GetStage (id, 1);
 		// Layout kind 1 is the lord unit layout and kind 2 is the enemy layout.
-		this.loadUnitLayout = stageDao.GetStageLayout(this.stageData.id, 1);
-		this.enemyUnitLayout = stageDao.GetStageLayout(this.stageData.id, 2);
+		this.loadUnitLayout = stageDao.GetStageLayout(this.stageData.id, StageLayoutType.LOAD);
+		this.enemyUnitLayout = stageDao.GetStageLayout(this.stageData.id, StageLayoutType.ENEMY_UNIT);
 
 		UnityEngine.Debug.Log ("enemyUnitLayout Count=" + this.enemyUnitLayout.Count);
 		UnityEngine.Debug.Log ("loadUnitLayout Count=" + this.loadUnitLayout.Count);
@@ -105,7 +105,7 @@ public class Stage {
 			battleField.AddEnemyUnit(enemyUnit);
 
 			// 前衛なら体力ゲージを表示
-			if(enemyUnit.Area == (int)BattleFieldAreaType.SOUTH) {
+			if(enemyUnit.Area == BattleFieldAreaType.SOUTH) {
 				enemyUnit.ShowHitPointGauge ();
 			}
 		}

@@ -14,11 +14,11 @@ public class Treasure {
 	public	Treasure ()
 	{
 		dropCounts = new Dictionary<int, int> ();
-		dropCounts [1] = 0;
-		dropCounts [2] = 0;
-		dropCounts [3] = 0;
-		dropCounts [4] = 0;
-		dropCounts [5] = 0;
+		dropCounts [TreasureType.TREASURE1] = 0;
+		dropCounts [TreasureType.TREASURE2] = 0;
+		dropCounts [TreasureType.TREASURE3] = 0;
+		dropCounts [TreasureType.TREASURE4] = 0;
+		dropCounts [TreasureType.TREASURE5] = 0;
 	}
 
 	/// <summary>
@@ -51,11 +51,11 @@ public class Treasure {
 		nums.Clear ();
 
 		//宝の種類
-		nums.AddRatio (30, 1);
-		nums.AddRatio (30, 2);
-		nums.AddRatio (20, 3);
-		nums.AddRatio (10, 4);
-		nums.AddRatio (10, 5);
+		nums.AddRatio (30, TreasureType.TREASURE1);
+		nums.AddRatio (30, TreasureType.TREASURE2);
+		nums.AddRatio (20, TreasureType.TREASURE3);
+		nums.AddRatio (10, TreasureType.TREASURE4);
+		nums.AddRatio (10, TreasureType.TREASURE5);
 
 		for (int i = 0; i < num; i++) {
 			int type = nums.Execute ();

@@ -247,13 +247,13 @@ public class UnitBase : Generic.BaseMonoBehaviour {
 	/// Example: area 1 faces -90°, area 3 faces 90°, area 4 faces 180°, any other area faces 0°.
 	/// </summary>
 	protected float GetDirectionAngle() {
-		if (this.area == 1) {
+		if (this.area == BattleFieldAreaType.EAST) {
 			return -90f;
 		}
-		else if (this.area == 3) {
+		else if (this.area == BattleFieldAreaType.WEST) {
 			return 90f;
 		}
-		else if (this.area == 4) {
+		else if (this.area == BattleFieldAreaType.NORTH) {
 			return 180f;
 		}
 		return 0f;

@@ -11,9 +11,9 @@ public class UnitFactory {
 
 		//近接戦闘か、遠距離戦闘かなどでプレハブ名が変わる
 		string path = ResourcePath.UNIT_PREFAB;
-		if (unit.type == 1) {
+		if (unit.type == UnitType.SHORT_RANGE) {
 			path += "ShortRangeUnit";
-		} else if (unit.type ==2){
+		} else if (unit.type ==UnitType.MIDDLE_RANGE){
 			path += "MiddleRangeUnit";
 		} else {
 			path += "LongRangeUnit";
