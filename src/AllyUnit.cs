@@ -72,8 +72,7 @@ public class AllyUnit : UnitBase
 	public static GameObject GetVoxelPrefab(string prefabName)
 	{	
 		var path = ResourcePath.VOXEL_PREFAB_UNIT + prefabName;
-	    GameObject prefab = Resources.Load(path) as GameObject;
-		return prefab;
+		return Resources.Load(path) as GameObject;
 	}
 	
 	

@@ -89,8 +89,7 @@ public class GachaController : BaseGameController
 
         // A false result means the roll could not run, and the player is sent back to stage
         // select.
-        bool result = Gacha.Instance.Play();
-        if (!result)
+        if (!Gacha.Instance.Play())
         {
             // ステージ選択に戻る
             Scene.Change(SceneName.STAGE_SELECT);

@@ -24,9 +24,9 @@ namespace PicaVoxel
 				return;
 			}
 			this.Active = bytes[0] == 1;
-			this.Value = (byte)bytes[1];
+			this.Value = bytes[1];
 			// Alpha is never saved, so loading always restores it as 255.
-			this.Color = new Color32((byte)bytes[2], (byte)bytes[3],(byte)bytes[4], (byte)255);
+			this.Color = new Color32(bytes[2], bytes[3],bytes[4], (byte)255);
 
 		}
 			
