@@ -380,11 +380,11 @@ public class Battle : EventDispatcher, IInitialize
 
             // ★距離制限をつける（至近距離で攻撃しようとしても撃てないようにする）
             float limit = 44.0f;  // 労働者が最大踏み込んだ状態が指定
-            Vector3 spuPosition = BattleUnitManager.Instance.PlayerUnit.transform.position;
-            if (Vector3.Distance(spuPosition, point.Value) > limit)
+            Vector3 playerPosition = BattleUnitManager.Instance.PlayerUnit.transform.position;
+            if (Vector3.Distance(playerPosition, point.Value) > limit)
             {
-                Vector3 xzDirection = VectorUtil.GetTargetDirection(spuPosition, point.Value);
-                Ray ray = new Ray(spuPosition, xzDirection);
+                Vector3 xzDirection = VectorUtil.GetTargetDirection(playerPosition, point.Value);
+                Ray ray = new Ray(playerPosition, xzDirection);
                 this.impactPoint = ray.GetPoint(limit);
             }
         }

@@ -155,25 +155,25 @@ public class BattleFieldArea : Generic.BaseMonoBehaviour {
 	public void AddUnit(AllyUnit unit) {
 		// Unit types 1, 2 and 3 map to the forward, middle and back ranks; any other type leaves
 		// this null and the loop below would throw.
-		GameObject[] spawnPoint = null;
+		GameObject[] spawnPoints = null;
 
 		// ポイント種別に応じて追加先を変更
 		if (unit.Type == UnitType.SHORT_RANGE) {
-			spawnPoint = this.spawnPoint.forward;
+			spawnPoints = this.spawnPoint.forward;
 		} else if (unit.Type == UnitType.MIDDLE_RANGE) {
-			spawnPoint = this.spawnPoint.middle;
+			spawnPoints = this.spawnPoint.middle;
 		} else if (unit.Type == UnitType.LONG_RANGE) {
-			spawnPoint = this.spawnPoint.back;
+			spawnPoints = this.spawnPoint.back;
 		}
 
 		// ユニットを追加
 		GameObject spawnPointObj = null;
-		for (var i = 0; i < spawnPoint.Length; i++)
+		for (var i = 0; i < spawnPoints.Length; i++)
 		{
 			// A point counts as free only while it has no children, since placed units are
 			// parented under it.
-			if (spawnPoint[i].transform.childCount == 0) {
-				spawnPointObj = spawnPoint[i];
+			if (spawnPoints[i].transform.childCount == 0) {
+				spawnPointObj = spawnPoints[i];
 				break;
 			}
 		}

@@ -148,9 +148,9 @@ public class BattleNoticeMessage : BaseUIBehaviour {
 			OnCompletePlaying,
 			Space.Self);
 
-		GameObject[] obj = { frame, textObject1, textObject2 };
+		GameObject[] fadeObjects = { frame, textObject1, textObject2 };
 
-		foreach(GameObject item in obj)
+		foreach(GameObject item in fadeObjects)
 		{
 			// Inactive parts get no fade.
 			if (!item.activeInHierarchy)

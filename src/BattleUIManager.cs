@@ -97,8 +97,8 @@ public class BattleUIManager : MonoBehaviourEventDispatcher , IInitialize {
 		// the bonus time ends.
 		int lane = BattleUnitManager.Instance.PlayerUnit.Area;
 		List<UnitBase> units = BattleUnitManager.Instance.GetEnemyAndLordList(lane);
-		foreach( UnitBase a in units ){
-			a.ShowHitPointGauge();
+		foreach( UnitBase unit in units ){
+			unit.ShowHitPointGauge();
 		}
 	}
 

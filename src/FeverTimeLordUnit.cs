@@ -75,13 +75,13 @@ public class FeverTimeLordUnit : UnitBase
 			MathUtil.Random(10,20),
 			MathUtil.Random(10,20));
 		
-		Vector3 velocity2;
-		velocity2 = new Vector3();  
-		velocity2.x = MathUtil.Random(-10,20);
-		velocity2.y = MathUtil.Random(4,5);
-		velocity2.z = MathUtil.Random(-10,20);
+		Vector3 velocity;
+		velocity = new Vector3();  
+		velocity.x = MathUtil.Random(-10,20);
+		velocity.y = MathUtil.Random(4,5);
+		velocity.z = MathUtil.Random(-10,20);
 		
-		rigidbodyComponent.velocity = velocity2;
+		rigidbodyComponent.velocity = velocity;
 		SE.Play(SoundPath.SE_FEVER_HIT);
 		
 	}

@@ -132,8 +132,8 @@ public class MasterDataManager : EventDispatcher, IInitialize
     {
         stageLayoutData = new List<MasterStageLayoutDto>();
         string path = ResourcePath.MASTER_STAGE_LAYOUT;
-        MasterStageLayoutEntity masterStageEntity = Resources.Load(path) as MasterStageLayoutEntity;
-        foreach (var model in masterStageEntity.sheets[0].list) {
+        MasterStageLayoutEntity masterStageLayoutEntity = Resources.Load(path) as MasterStageLayoutEntity;
+        foreach (var model in masterStageLayoutEntity.sheets[0].list) {
             MasterStageLayoutDto dto = new MasterStageLayoutDto();
             dto.SetParam(model);
             stageLayoutData.Add(dto);
@@ -144,8 +144,8 @@ public class MasterDataManager : EventDispatcher, IInitialize
     {
         unit = new List<MasterUnitDto>();
         string path = ResourcePath.MASTER_UNIT;
-        MasterUnitEntity masterStageEntity = Resources.Load(path) as MasterUnitEntity;
-        foreach (var model in masterStageEntity.sheets[0].list) {
+        MasterUnitEntity masterUnitEntity = Resources.Load(path) as MasterUnitEntity;
+        foreach (var model in masterUnitEntity.sheets[0].list) {
             MasterUnitDto dto = new MasterUnitDto();
             dto.SetParam(model);
             unit.Add(dto);
@@ -156,8 +156,8 @@ public class MasterDataManager : EventDispatcher, IInitialize
     {
         enemyUnit = new List<MasterEnemyUnitDto>();
         string path = ResourcePath.MASTER_ENEMY_UNIT;
-        MasterEnemyUnitEntity masterStageEntity = Resources.Load(path) as MasterEnemyUnitEntity;
-        foreach (var model in masterStageEntity.sheets[0].list) {
+        MasterEnemyUnitEntity masterEnemyUnitEntity = Resources.Load(path) as MasterEnemyUnitEntity;
+        foreach (var model in masterEnemyUnitEntity.sheets[0].list) {
             MasterEnemyUnitDto dto = new MasterEnemyUnitDto();
             dto.SetParam(model);
             enemyUnit.Add(dto);
@@ -168,8 +168,8 @@ public class MasterDataManager : EventDispatcher, IInitialize
     {
         lordUnit = new List<MasterLordUnitDto>();
         string path = ResourcePath.MASTER_LOAD_UNIT;
-        MasterLordUnitEntity masterStageEntity = Resources.Load(path) as MasterLordUnitEntity;
-        foreach (var model in masterStageEntity.sheets[0].list) {
+        MasterLordUnitEntity masterLordUnitEntity = Resources.Load(path) as MasterLordUnitEntity;
+        foreach (var model in masterLordUnitEntity.sheets[0].list) {
             MasterLordUnitDto dto = new MasterLordUnitDto();
             dto.SetParam(model);
             lordUnit.Add(dto);
@@ -180,8 +180,8 @@ public class MasterDataManager : EventDispatcher, IInitialize
     {
         gachaUnit = new List<MasterGachaUnitDto>();
         string path = ResourcePath.MASTER_GACHA;
-        MasterGachaUnitEntity masterStageEntity = Resources.Load(path) as MasterGachaUnitEntity;
-        foreach (var model in masterStageEntity.sheets[0].list) {
+        MasterGachaUnitEntity masterGachaUnitEntity = Resources.Load(path) as MasterGachaUnitEntity;
+        foreach (var model in masterGachaUnitEntity.sheets[0].list) {
             MasterGachaUnitDto dto = new MasterGachaUnitDto();
             dto.SetParam(model);
             gachaUnit.Add(dto);
@@ -192,8 +192,8 @@ public class MasterDataManager : EventDispatcher, IInitialize
     {
         story = new List<MasterStoryDto>();
         string path = ResourcePath.MASTER_STORY;
-        MasterStoryEntity masterStageEntity = Resources.Load(path) as MasterStoryEntity;
-        foreach (var model in masterStageEntity.sheets[0].list) {
+        MasterStoryEntity masterStoryEntity = Resources.Load(path) as MasterStoryEntity;
+        foreach (var model in masterStoryEntity.sheets[0].list) {
             MasterStoryDto dto = new MasterStoryDto();
             dto.SetParam(model);
             story.Add(dto);

@@ -25,20 +25,20 @@ public class MemberSelectUnitIconList : BaseUIBehaviour
 
     for( int i = 0, n = gameObject.transform.childCount; i < n; i++ )
     {
-      // Child order sets the slots: the first child is slot 1.
-      int slotNumber = i+1;
+      // Child order sets the units: the first child is the icon of unit 1.
+      int unitId = i+1;
       Transform unitIcon = gameObject.transform.GetChild( i );
       var icon = unitIcon.gameObject.GetComponent<MemberSelectUnitIcon>();
-      unitIcons[slotNumber] = icon;
+      unitIcons[unitId] = icon;
 
-      AllyUnitData data = saveData.GetUnitData( slotNumber );
-      // Only icons with saved unit data for their slot load, so the rest ignore input.
+      AllyUnitData data = saveData.GetUnitData( unitId );
+      // Only icons with saved unit data load, so the rest ignore input.
       if( data != null )
       {
         icon.Load();
       }
 
-      bool isPartyMember = Party.Instance.isMember( slotNumber );
+      bool isPartyMember = Party.Instance.isMember( unitId );
       icon.SetPartyMember( isPartyMember );
     }
   }

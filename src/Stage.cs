@@ -129,9 +129,9 @@ public class Stage {
 		// Stage ids are treated as consecutive, so the next stage is the current id plus 1.
 		var nextStageId = this.stageData.id + 1;
 		var stageDao = new StageDao ();
-		var stageData = stageDao.GetStage (nextStageId, 1);
+		var nextStageData = stageDao.GetStage (nextStageId, 1);
 		// No next stage means this was the final one and nothing is unlocked.
-		if (stageData == null) {
+		if (nextStageData == null) {
 			// ステージ最後
 			return;
 		}

@@ -38,27 +38,27 @@ public class Treasure {
 		List<int> treasures = new List<int> ();
 
 		//宝のなる数
-		var nums = new Lottery ();
+		var lottery = new Lottery ();
 		// Weights are 40:30:20:10 for 2, 3, 4 or 5 pieces, so at least two pieces always drop.
-		nums.AddRatio (40, 2);
-		nums.AddRatio (30, 3);
-		nums.AddRatio (20, 4);
-		nums.AddRatio (10, 5);
+		lottery.AddRatio (40, 2);
+		lottery.AddRatio (30, 3);
+		lottery.AddRatio (20, 4);
+		lottery.AddRatio (10, 5);
 
 		//宝の数
-		int num = nums.Execute ();
+		int count = lottery.Execute ();
 		// The lottery is cleared so the type weights don't mix with the count weights.
-		nums.Clear ();
+		lottery.Clear ();
 
 		//宝の種類
-		nums.AddRatio (30, TreasureType.TREASURE1);
-		nums.AddRatio (30, TreasureType.TREASURE2);
-		nums.AddRatio (20, TreasureType.TREASURE3);
-		nums.AddRatio (10, TreasureType.TREASURE4);
-		nums.AddRatio (10, TreasureType.TREASURE5);
+		lottery.AddRatio (30, TreasureType.TREASURE1);
+		lottery.AddRatio (30, TreasureType.TREASURE2);
+		lottery.AddRatio (20, TreasureType.TREASURE3);
+		lottery.AddRatio (10, TreasureType.TREASURE4);
+		lottery.AddRatio (10, TreasureType.TREASURE5);
 
-		for (int i = 0; i < num; i++) {
-			int type = nums.Execute ();
+		for (int i = 0; i < count; i++) {
+			int type = lottery.Execute ();
 			treasures.Add(type);
 			// Counts add up across every Drop call on this instance.
 			dropCounts [type]++;

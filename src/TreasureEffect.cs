@@ -44,16 +44,16 @@ public class TreasureEffect : BaseMonoBehaviour {
 
 	public	void	Reset()
 	{
-		foreach(GameObject i in treasures)
+		foreach(GameObject treasure in treasures)
 		{
 
 			// Pieces that already destroyed themselves after their 2 s lifetime compare equal to
 			// null and are skipped.
-			if (i == null) {
+			if (treasure == null) {
 
 			} else {
 
-				ScatteredTreasure scatteredTreasure = i.GetComponent<ScatteredTreasure> ();
+				ScatteredTreasure scatteredTreasure = treasure.GetComponent<ScatteredTreasure> ();
 				scatteredTreasure.Reset ();
 			}
 		}

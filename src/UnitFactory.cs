@@ -22,19 +22,19 @@ public class UnitFactory {
 		GameObject prefab = Resources.Load(path) as GameObject;
 		GameObject gameObject = Object.Instantiate(prefab) as GameObject;
 		gameObject.name = prefab.name;
-		AllyUnit meleeUnit = gameObject.GetComponent<AllyUnit>();
+		AllyUnit allyUnit = gameObject.GetComponent<AllyUnit>();
 		
 		//ヒットポイントのセット
-		meleeUnit.SetParameter(unit);
+		allyUnit.SetParameter(unit);
 		// Turned 180° to face the other side.
-		meleeUnit.transform.Rotate(Vector3.up, 180f);
-		meleeUnit.Load();
+		allyUnit.transform.Rotate(Vector3.up, 180f);
+		allyUnit.Load();
 
 		// HP changes are shown on the matching unit icon, so an icon for unit.id has to exist.
 		BattleUnitIcon icon = BattleUIManager.Instance.unitIconList.GetIcon(unit.id);
 
-		meleeUnit.SetHitPointGauge(icon.AllyHitPointGauge);
+		allyUnit.SetHitPointGauge(icon.AllyHitPointGauge);
 
-		return meleeUnit;
+		return allyUnit;
 	}
 }
