@@ -105,7 +105,7 @@ public class BattleController : BaseGameController {
 	private void OnDragging(DragInfo dragInfo) {
 		movePosition = dragInfo.pos;
 		// iPhone5s(320pxの時point間が55px弱)を基準とした時のpixel(black bar含む)の変換比率を求める
-		float ratio = Screen.width / 540f;
+		float ratio = (float)Screen.width / GameConfig.SCREEN_WIDTH;
 		Debug.Log("ratio=" + ratio);
 		float dis = Vector2.Distance(beforePoint, movePosition);
 		// Below the threshold nothing moves and beforePoint is kept, so short drags add up until

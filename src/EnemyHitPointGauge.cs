@@ -25,7 +25,7 @@ public class EnemyHitPointGauge : BaseUIBehaviour, IGauge
 	{
 		// Offset is 100 pixels on a 960-pixel-high screen and scales with height; e.g. 1920 high
 		// gives 200.
-		float offsetHeight = 100 * (Screen.height / 960f);
+		float offsetHeight = 100 * ((float)Screen.height / GameConfig.SCREEN_HEIGHT);
 
 		energyBarFollowObject.followObject = value;
 		energyBarFollowObject.offset = new Vector3(0, offsetHeight, 0);

@@ -32,7 +32,7 @@ public class FeverCountGauge : BaseUIBehaviour
 	public void SetFollowObject(GameObject value)
 	{
 		// Same scaling as the enemy gauge: 100 pixels at 960 screen height.
-		float offsetHeight = 100 * (Screen.height / 960f);
+		float offsetHeight = 100 * ((float)Screen.height / GameConfig.SCREEN_HEIGHT);
 		
 		energyBarFollowObject.followObject = value;
 		energyBarFollowObject.offset = new Vector3(0, offsetHeight, 0);

@@ -245,7 +245,7 @@ public class Player : BaseMonoBehaviour, IPause {
 	{
 		// Base durability is 18 plus the party bonus. For example, a Durability of 4.7 gives 22,
 		// because the cast truncates.
-		return 18 + (int)Party.Instance.Durability;
+		return GameConfig.PLAYER_UNIT_HITPOINT + (int)Party.Instance.Durability;
 	}
 
 	/// <summary>
@@ -255,7 +255,7 @@ public class Player : BaseMonoBehaviour, IPause {
 	public	static	float	GetCannonAttackInterverl()
 	{
 		//気合レベルによる影響
-		int kiai = 300 - Party.Instance.Interverl;
+		int kiai = GameConfig.PLAYER_ATTACK_INTERVAL - Party.Instance.Interverl;
 
 		// Milliseconds become seconds here. For example, an Interverl of 100 gives 200 ms, which
 		// is 0.2 s.
