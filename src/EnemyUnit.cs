@@ -284,7 +284,7 @@ public class EnemyUnit : UnitBase
 		
 		// Clears any tilt from the knock-down before SetRotate re-applies the facing, then lifts
 		// the unit by 1 over 0.5 seconds.
-		gameObject.transform.transform.rotation = Quaternion.identity;
+		gameObject.transform.rotation = Quaternion.identity;
 		SetRotate();
 		
 		float time = 0.5f;

@@ -235,7 +235,7 @@ public class UnitBase : Generic.BaseMonoBehaviour {
 	public void SetPosition(Vector3 position) {
 		this.gameObject.transform.position = position;
 		// Reset to no rotation; SetRotate then turns the unit by the area angle.
-		this.gameObject.transform.transform.rotation = Quaternion.identity;
+		this.gameObject.transform.rotation = Quaternion.identity;
 		this.SetRotate ();
 	}
 
